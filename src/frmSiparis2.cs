@@ -770,8 +770,8 @@ namespace TostOtomatv1
             {
                 // The total is computed from the database on every call as amount x price over all
                 // menus and products. Menus contribute at most once, because their amount is 0 or
-                // 1.
-                total = context.Menus.Sum(x => x.ActiveOrderAmount*x.Price) + context.Products.Sum(x => x.ActiveOrderAmount*x.Price);
+                // 1. An empty table sums to null, which counts as 0.
+                total = (context.Menus.Sum(x => (decimal?)(x.ActiveOrderAmount*x.Price)) ?? 0) + (context.Products.Sum(x => (decimal?)(x.ActiveOrderAmount*x.Price)) ?? 0);
             }
             return total;
         }

@@ -1,4 +1,3 @@
-using CF7000_API;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -204,7 +203,7 @@ namespace TostOtomatv1.PaymentSystem
             // setting is enabled. A click at any other time does nothing.
             if (panelManager1.SelectedPanel == SelectionPanel)
             {
-                if (Settings.Default.CashEnabled)
+                if (Properties.Settings.Default.CashEnabled)
                     paymentModel.UI_SelectPaymentMethod(PaymentViewModel.PaymentTypes.Cash);
             }
         }
@@ -213,7 +212,7 @@ namespace TostOtomatv1.PaymentSystem
         {
             if (panelManager1.SelectedPanel == SelectionPanel)
             {
-                if (Settings.Default.NayaxEnabled)
+                if (Properties.Settings.Default.NayaxEnabled)
                     paymentModel.UI_SelectPaymentMethod(PaymentViewModel.PaymentTypes.Cashless);
             }
         }
@@ -222,7 +221,7 @@ namespace TostOtomatv1.PaymentSystem
         {
             if (panelManager1.SelectedPanel == SelectionPanel)
             {
-                if (Settings.Default.MetropolEnabled)
+                if (Properties.Settings.Default.MetropolEnabled)
                     paymentModel.UI_SelectPaymentMethod(PaymentViewModel.PaymentTypes.Metropol);
             }
         }

@@ -1,0 +1,9 @@
+namespace TostOtomatv1
+{
+    public static class clsMailer
+    {
+        public static void SendReportMail()
+        {
+        }
+    }
+}

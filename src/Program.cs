@@ -1,0 +1,29 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Windows.Forms;
+using TostOtomatv1.Loging;
+
+namespace TostOtomatv1
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            tostdbEntities.CreateDatabaseIfMissing();
+            clsStatics.serial_Worker.Start();
+            try
+            {
+                Application.Run(new frmSiparis2());
+            }
+            finally
+            {
+                clsStatics.serial_Worker.Stop();
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Drawing;
+
+namespace TostOtomatv1
+{
+    /// <summary>
+    /// A cooking option: its number (Options.SiraNo) and its picture.
+    /// </summary>
+    public class clsPisirmeSecenek
+    {
+        public int No;
+        public Image Picture;
+    }
+}

@@ -1,0 +1,10 @@
+namespace TostOtomatv1
+{
+    public static class clsTostDBHelper
+    {
+        public static int GetToplamSure()
+        {
+            return 0;
+        }
+    }
+}

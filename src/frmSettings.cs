@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace TostOtomatv1
+{
+    public partial class frmSettings : Form
+    {
+    }
+}
