@@ -166,6 +166,7 @@ namespace TostOtomatv1.PaymentSystem
                                                 paymentModel.LastDigits = info_Last4Digits;
                                                 paymentModel.SwipeType = info_SwipeType;
                                                 paymentModel.TransactionID = info_TransactionID.ToString();
+                                                paymentModel.PayedCashless = vend_amount;
 
                                                 stage = 6;
                                                 payment_ok = true;                                                
@@ -507,7 +508,7 @@ namespace TostOtomatv1.PaymentSystem
                                 {
                                     case 5:
                                         {
-                                            vend_amount = (decimal)message.vend_amount * (decimal)Math.Pow(10, decimal_place);
+                                            vend_amount = (decimal)message.vend_amount / (decimal)Math.Pow(10, decimal_place);
                                             result = message.mdb_command;
                                             run = false;
                                             Loging.Log.Info(TAG, "Vend approved","Amount:" + vend_amount.ToString());

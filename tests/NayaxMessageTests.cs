@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+using TostOtomatv1.PaymentSystem;
+using Xunit;
+
+namespace TostOtomatv1.Tests
+{
+    /// <summary>
+    /// Packets written here as the card reader would send them.
+    /// </summary>
+    public class NayaxMessageTests
+    {
+        private static byte[] Packet(byte func, params byte[] body)
+        {
+            var msg = new NayaxMessage { func_code = func, options = 0x01, id = 7, source = 1, source_lsb = 2, dest = 3, dest_lsb = 51, body = body.Length > 0 ? body : null };
+            return msg.ToByteArray();
+        }
+
+        [Fact]
+        public void ReaderPacketRoundTripsThroughToByteArrayAndParsePacket()
+        {
+            byte[] raw = Packet(NayaxMessage.MDB_MESSAGE, (byte)NayaxMDB.VEND_APPROVED, 0xE2, 0x04);
+            Assert.Equal(raw.Length - 2, BitConverter.ToUInt16(raw, 0));
+
+            NayaxMessage msg = NayaxMessage.ParsePacket(raw);
+            Assert.Equal(7, msg.id);
+            Assert.True(msg.ResponseRequired);
+            Assert.Equal(3, msg.dest);
+            Assert.Equal(51, msg.dest_lsb);
+            Assert.Equal((int)NayaxMDB.VEND_APPROVED, msg.mdb_command);
+            Assert.Equal(1250, msg.vend_amount);
+
+            msg = NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, (byte)NayaxMDB.BEGIN_SESSION, 0x10, 0x27));
+            Assert.Equal((int)NayaxMDB.BEGIN_SESSION, msg.mdb_command);
+            Assert.Equal(10000, msg.default_credit);
+            Assert.Equal((int)NayaxMDB.VEND_DENIED, NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, (byte)NayaxMDB.VEND_DENIED)).mdb_command);
+            Assert.Equal((int)NayaxMDB.SESSION_CANCEL_REQUEST, NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, (byte)NayaxMDB.SESSION_CANCEL_REQUEST)).mdb_command);
+            Assert.Equal((int)NayaxMDB.END_SESSION, NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, (byte)NayaxMDB.END_SESSION)).mdb_command);
+            Assert.Null(NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, 0x13, 0x00)));
+
+            NayaxMessage reset = NayaxMessage.ParsePacket(Packet(NayaxMessage.RESET_MESSAGE));
+            Assert.Equal((byte)NayaxFN.RESET, reset.func_code);
+            Assert.Null(reset.body);
+        }
+
+        [Fact]
+        public void BadPacketsGiveNull()
+        {
+            byte[] raw = Packet(NayaxMessage.RESPONSE_MESSAGE, 0x00);
+            Assert.NotNull(NayaxMessage.ParsePacket(raw));
+
+            byte[] corrupt = (byte[])raw.Clone();
+            corrupt[9] ^= 0xFF;
+            Assert.Null(NayaxMessage.ParsePacket(corrupt));
+
+            Assert.Null(NayaxMessage.ParsePacket(raw.Take(raw.Length - 1).ToArray()));
+            Assert.Null(NayaxMessage.ParsePacket(Packet(NayaxMessage.RESPONSE_MESSAGE, 0x01)));
+            Assert.Null(NayaxMessage.ParsePacket(Packet(0x55, 0x00)));
+            Assert.Null(NayaxMessage.ParsePacket(Packet(NayaxMessage.CONFIG_MESSAGE, 0x01, 0x00)));
+        }
+
+        [Fact]
+        public void ConfigurationBodyIsRead()
+        {
+            byte[] body = new byte[33];
+            body[0] = 2;
+            body[2] = 9;
+            BitConverter.GetBytes(750u).CopyTo(body, 3);
+            body[7] = 1;
+            new byte[] { (byte)'T', (byte)'U', (byte)'R' }.CopyTo(body, 11);
+            body[14] = 2;
+            body[15] = (byte)'S';
+            BitConverter.GetBytes((ushort)512).CopyTo(body, 31);
+
+            NayaxMessage msg = NayaxMessage.ParsePacket(Packet(NayaxMessage.CONFIG_MESSAGE, body));
+            Assert.Equal((byte)NayaxFN.CONFIGURATION, msg.func_code);
+            Assert.Equal(2, msg.prot_ver);
+            Assert.Equal(9, msg.dev_src_id);
+            Assert.Equal(750, msg.keepalive_interval_ms);
+            Assert.Equal("TUR", System.Text.Encoding.ASCII.GetString(msg.currency_code));
+            Assert.Equal(2, msg.decimal_place);
+            Assert.Equal((byte)'S', msg.vpos_serial[0]);
+            Assert.Equal(512, msg.max_msg_len);
+        }
+
+        [Fact]
+        public void TransferDataIsSplitByTag()
+        {
+            byte[] body = { 3, 1, 6, 4, 1, 4, 5, 6, (byte)'4', (byte)'5', (byte)'4', (byte)'3', (byte)'2', (byte)'1', 13, 2, 0x12, 0x34, 1, 8, 1, 0, 0, 0, 0, 0, 0, 0 };
+            NayaxMessage msg = NayaxMessage.ParsePacket(Packet(NayaxMessage.TRANSFER_DATA, body));
+            Assert.Equal((byte)NayaxFN.VAS_EVENT_STATE, msg.func_code);
+
+            var data = msg.GetTransferData();
+            Assert.Equal(new byte[] { 6 }, data["card_type"]);
+            Assert.Equal(new byte[] { 4 }, data["card_entry_mode"]);
+            Assert.Equal("454321", System.Text.Encoding.ASCII.GetString(data["data_card_bin"]));
+            Assert.Equal("12 34", Loging.Log.HexDump(data["cc_last_4_digits"]));
+            Assert.Equal(1UL, BitConverter.ToUInt64(data["transaction_id"], 0));
+        }
+    }
+}
