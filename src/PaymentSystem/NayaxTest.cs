@@ -265,9 +265,9 @@ namespace TostOtomatv1.PaymentSystem
                             switch (msg.mdb_command)
                             {
                                 case (byte)NayaxMDB.VEND_APPROVED:
-                                    // Multiplies the reported amount by 10^decimal_place, e.g. 1
-                                    // with 2 places gives 100.
-                                    vend_amount = (decimal)msg.vend_amount * (decimal)Math.Pow(10, decimal_place);
+                                    // Divides the reported amount by 10^decimal_place, e.g. 1
+                                    // with 2 places gives 0.01.
+                                    vend_amount = (decimal)msg.vend_amount / (decimal)Math.Pow(10, decimal_place);
                                     retVal = msg.mdb_command;
                                     control = true;
                                     break;
