@@ -28,7 +28,7 @@ namespace TostOtomatv1.MailSystem
         static string TagListFilePath()
         {
 
-            return System.IO.Path.Combine(Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().Modules[0].FileName), "TagList.json");
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TagList.json");
         }
 
         /// <summary>

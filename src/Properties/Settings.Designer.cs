@@ -324,5 +324,38 @@ namespace TostOtomatv1.Properties
                 return ((string)(this["PosSerial"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string SmtpHost
+        {
+            get
+            {
+                return ((string)(this["SmtpHost"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("2525")]
+        public int SmtpPort
+        {
+            get
+            {
+                return ((int)(this["SmtpPort"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://api.vendingservice.example/api/Rofoods")]
+        public string ServiceUrl
+        {
+            get
+            {
+                return ((string)(this["ServiceUrl"]));
+            }
+        }
     }
 }

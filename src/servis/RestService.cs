@@ -67,7 +67,7 @@ namespace TostOtomatv1.servis
     public class RestService
     {
         HttpClient _client;
-        public const string ServiceUrl = "http://api.vendingservice.example/api/Rofoods";
+        public static string ServiceUrl => Properties.Settings.Default.ServiceUrl;
          
         public RestService()
         {

@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
+using TostOtomatv1.Loging;
+using TostOtomatv1.rofoods;
+using TostOtomatv1.servis;
+using Xunit;
+
+namespace TostOtomatv1.Tests
+{
+    public class VendingServiceTests
+    {
+        static Process StartVending(int port)
+        {
+            Properties.Settings.Default["ServiceUrl"] = "http://127.0.0.1:" + port + "/api/Rofoods";
+            return MailTests.StartServer("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VendingService.exe") + "\" " + port, port);
+        }
+
+        static void Stop(Process p)
+        {
+            p.Kill();
+            p.WaitForExit(5000);
+        }
+
+        [Fact]
+        public async Task MealCardTransactionIsCreatedCheckedAndPaid()
+        {
+            Assert.Equal("", Crypto.Encrypt("", "Object1"));
+            Assert.NotEqual(Crypto.Encrypt("{\"a\":1}", "Object1"), Crypto.Encrypt("{\"a\":1}", "Object2"));
+            Assert.Equal("{\"a\":1}", Crypto.Decrypt(Crypto.Encrypt("{\"a\":1}", "Object1"), "Object1"));
+
+            int port = MailTests.FreePort();
+            Process vending = StartVending(port);
+            try
+            {
+                var roFoods = new clsRoFoods();
+                RofoodsApiParams t = await roFoods.CreateTransaction(new RofoodsApiParams { Prilaza = "P1", Amount = 12.5 }, 5);
+                Assert.Equal(12.5, t.Amount);
+                Assert.False(string.IsNullOrEmpty(t.Token));
+                using (Image qr = roFoods.GetQRImage(t.Token))
+                    Assert.Equal(new Size(256, 256), qr.Size);
+                Assert.Equal(0, (await roFoods.CheckTransaction(new RofoodsApiParams { Token = t.Token }, 5)).Status);
+
+                using (var http = new HttpClient())
+                    await http.GetStringAsync("http://127.0.0.1:" + port + "/pay?token=" + t.Token);
+                Assert.Equal(1, (await roFoods.CheckTransaction(new RofoodsApiParams { Token = t.Token }, 5)).Status);
+            }
+            finally
+            {
+                Stop(vending);
+            }
+        }
+
+        [Fact]
+        public async Task ErrorAnswerWrongAddressAndNoServiceGiveNull()
+        {
+            int port = MailTests.FreePort();
+            Process vending = StartVending(port);
+            var roFoods = new clsRoFoods();
+            try
+            {
+                Assert.Null(await roFoods.CheckTransaction(new RofoodsApiParams { Token = "nosuchtoken" }, 5));
+                Properties.Settings.Default["ServiceUrl"] = "http://127.0.0.1:" + port + "/api/Other";
+                Assert.Null(await roFoods.CreateTransaction(new RofoodsApiParams { Amount = 1 }, 5));
+            }
+            finally
+            {
+                Stop(vending);
+            }
+            Properties.Settings.Default["ServiceUrl"] = "http://127.0.0.1:" + port + "/api/Rofoods";
+            Assert.Null(await roFoods.CreateTransaction(new RofoodsApiParams { Amount = 1 }, 5));
+            string log = File.ReadAllText(Path.Combine(Log.LogDir, DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
+            Assert.Contains("RofoodsCheckTransaction : Unknown token nosuchtoken", log);
+            Assert.Contains("RofoodsCreateTransaction : No connection to servis.", log);
+        }
+    }
+}
