@@ -52,7 +52,7 @@ namespace VendingService
                     ctx.Response.StatusCode = 400;
                     answer = e.Message;
                 }
-                Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery + " -> " + ctx.Response.StatusCode + " " + answer);
+                Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery + " -> " + ctx.Response.StatusCode + (path == "/api/Rofoods" ? "" : " " + answer));
                 byte[] body = Encoding.UTF8.GetBytes(answer);
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();
@@ -83,6 +83,7 @@ namespace VendingService
                 string why = command.CommandCode == WebApiCommand.APICMD_ROFOODS_CHECK_TRANSACTION ? "Unknown token " + p.Token : "Unknown command " + command.CommandCode;
                 reply.CommandObj = new WebApiCommand(WebApiCommand.APICMD_ERROR, 1, why).ToString();
             }
+            Console.WriteLine(reply.CommandObj + " " + reply.Object1);
             return JsonConvert.SerializeObject(reply.Encrypt());
         }
     }
