@@ -200,6 +200,7 @@ namespace TostOtomatv1
             this.lblTostAdedi.Text = "00:00";
             this.lblTostAdedi.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblTostAdedi.Click += new System.EventHandler(this.lblTostAdedi_Click);
+            this.lblTostAdedi.DoubleClick += new System.EventHandler(this.lblTostAdedi_Click);
             // 
             // lblToplamTutar
             // 

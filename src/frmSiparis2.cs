@@ -705,7 +705,7 @@ namespace TostOtomatv1
                 bool sucess = true;
                 using (var context = new tostdbEntities())
                 {
-                    var menuitems = context.MenuItems.Where(x => x.MenuId == menu_id);
+                    var menuitems = context.MenuItems.Where(x => x.MenuId == menu_id).ToList();
                     foreach (MenuItems item in menuitems)
                     {
                         for (int i = 0; i < item.NumberOfProducts; i++)
@@ -730,7 +730,7 @@ namespace TostOtomatv1
                     }
                 }
             }
-            if (e.button_type == button_types.RESET)
+            if (e.button_type == button_types.RESET || e.button_type == button_types.MINUS)
             {
                 RemoveMenuFromActiveOrder(menu_id);
             }
