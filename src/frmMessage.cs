@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace TostOtomatv1
@@ -88,13 +89,13 @@ namespace TostOtomatv1
         }
 
         /// <summary>
-        /// One button per answer of the given MessageBoxButtons, in frmInputBox's button look; each
-        /// closes the message with its answer.
+        /// One button per answer of the given MessageBoxButtons, right-aligned in their usual order,
+        /// in frmInputBox's button look; each closes the message with its answer.
         /// </summary>
         public void SetButtons(MessageBoxButtons buttons)
         {
             pnlButtons.Controls.Clear();
-            foreach (DialogResult r in Butonlar[buttons])
+            foreach (DialogResult r in Enumerable.Reverse(Butonlar[buttons]))
             {
                 Button b = new Button();
                 b.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(162)));
