@@ -705,7 +705,7 @@ namespace TostOtomatv1
                 bool sucess = true;
                 using (var context = new tostdbEntities())
                 {
-                    var menuitems = context.MenuItems.Where(x => x.MenuId == menu_id).ToList();
+                    var menuitems = context.MenuItems.Where(x => x.MenuId == menu_id);
                     foreach (MenuItems item in menuitems)
                     {
                         for (int i = 0; i < item.NumberOfProducts; i++)

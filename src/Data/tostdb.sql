@@ -1,4 +1,5 @@
 -- Creates the program's SQLite database (run when its file is missing).
+PRAGMA journal_mode = WAL;
 CREATE TABLE Settings (
     Id INTEGER PRIMARY KEY AUTOINCREMENT,
     UnitOrder TEXT NOT NULL DEFAULT '1;2;3;4;5;6;7;8',
