@@ -43,6 +43,7 @@ namespace TostOtomatv1
         /// </summary>
         private async void frmTeslimat_Shown(object sender, EventArgs e)
         {
+            bool hepsi_ok = true;
             foreach (int job_id in jobs)
             {
                 SetDurum(job_id, "HAZIRLANIYOR", Resources.teslimat_yellow, Color.DarkOrange);
@@ -56,11 +57,16 @@ namespace TostOtomatv1
                     Log.Error("frmTeslimat", "TeslimEt", ex.Message);
                 }
                 if (ok)
+                {
                     SetDurum(job_id, "TAMAMLANDI", Resources.teslimat_green, Color.Green);
+                }
                 else
+                {
                     SetDurum(job_id, "VERİLEMEDİ", Resources.teslimat_red, Color.Red);
+                    hepsi_ok = false;
+                }
             }
-            lblBaslik.Text = "AFİYET OLSUN";
+            lblBaslik.Text = hepsi_ok ? "AFİYET OLSUN" : "ÜZGÜNÜZ, BAZI ÜRÜNLER VERİLEMEDİ";
             btnTamam.Visible = true;
             tmrKapat.Start();
         }
