@@ -42,5 +42,6 @@ namespace TostOtomatv1.hw_layer
         public int Alt_Sicaklik;
         public string Input_Status = "0000000000000000";
         public DateTime LastResponseTime = DateTime.MinValue;
+        public string LastError;
     }
 }
