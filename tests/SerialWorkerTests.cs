@@ -136,14 +136,14 @@ namespace TostOtomatv1.Tests
         [Fact]
         public void BadAnswersAreRejected()
         {
-            TestDb.Sql("UPDATE ServingUnit SET Active = (UnitId = 3)");
+            TestDb.Sql("UPDATE ServingUnit SET Active = (UnitId = 3), IticiPos1_Step = 70000");
+            clsStatics.UpdateServingUnitsParamtersFromDB();
+            service_unit u = clsStatics.serial_Worker.GetUnitByID(3);
+            u.IstenenUrun = 501;
             using (SerialPort unit = new SerialPort(unitEnd) { ReadTimeout = 5000 })
             {
                 unit.Open();
                 clsStatics.serial_Worker.Start();
-                service_unit u = clsStatics.serial_Worker.GetUnitByID(3);
-                u.IstenenUrun = 501;
-                u.IticiPos1_Step = 70000;
 
                 byte[] req = Request(unit);
                 // address 3, function 16 from register 0, 19 registers: command 501, set points 180, ...
