@@ -10,6 +10,12 @@ namespace TostOtomatv1.Controls
     {
         private ManagedPanel selectedPanel;
 
+        public PanelManager()
+        {
+            // PaymentForm.Designer.cs sets BackColor Transparent, which a Control refuses without this style.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ManagedPanel SelectedPanel
         {
