@@ -88,6 +88,7 @@ namespace TostOtomatv1.Tests
             Assert.Equal(3m, model.RefundAmount);
             Assert.Equal(3m, model.DispensedRefund);
             Assert.Equal(UIModes.RefundPage, model.CurrentUIMode);
+            Assert.Equal(model.TotalPayed.ToString("0.## ₺"), OnUI(() => form.Controls.Find("lblOdenen", true)[0].Text));
         }
 
         [Fact]

@@ -96,6 +96,11 @@ namespace TostOtomatv1.PaymentSystem
         /// </summary>
         private void PaymentModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            // Mono's Binding does not follow INotifyPropertyChanged, so bound controls re-read here.
+            foreach (Binding b in BindingContext[paymentModel].Bindings)
+                if (b.BindingMemberInfo.BindingField == e.PropertyName)
+                    b.ReadValue();
+
             switch (e.PropertyName)
             {
                 case "CreditBusy":
