@@ -439,7 +439,7 @@ namespace TostOtomatv1
             // 
             // activeCheckBox
             // 
-            this.activeCheckBox.DataBindings.Add(new Binding("CheckState", this.servingUnitBindingSource, "Active", true));
+            this.activeCheckBox.DataBindings.Add(new Binding("Checked", this.servingUnitBindingSource, "Active", true));
             this.activeCheckBox.Location = new Point(143, 114);
             this.activeCheckBox.Name = "activeCheckBox";
             this.activeCheckBox.Size = new Size(121, 24);

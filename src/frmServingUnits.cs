@@ -46,6 +46,8 @@ namespace TostOtomatv1
 
         private void servingUnitBindingSource_PositionChanged(object sender, EventArgs e)
         {
+            // Mono raises PositionChanged while the list is set up, before a row is current.
+            if (this.servingUnitBindingSource.Position < 0) return;
             ServingUnit servingUnit = (ServingUnit)this.servingUnitBindingSource.Current;
 
             if (servingUnit.Type == 1)
@@ -87,6 +89,9 @@ namespace TostOtomatv1
             // Validate and EndEdit push pending text box edits into the entity first; otherwise
             // SaveChanges would miss the last edited field.
             this.Validate();
+            // Mono does not implement Validate, so the focused box's edit is written here.
+            if (this.ActiveControl != null)
+                foreach (Binding b in this.ActiveControl.DataBindings) b.WriteValue();
             this.servingUnitBindingSource.EndEdit();
             this.tostdb.SaveChanges();
 

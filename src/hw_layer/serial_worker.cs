@@ -24,7 +24,10 @@ using TostOtomatv1.Loging;
  *   3 elevator down, 4 pusher back, 5 cassette motor running, 6 to 9 cassette 1 to 4 holds items.
  *
  * A command starts when the unit is idle (Prg_Status 0) and ends in a result code; the unit returns
- * Prg_Status to 0 when the command register is set back to 0.
+ * Prg_Status to 0 when the command register is set back to 0. Commands as frmHWTest sends them:
+ * 100-102 pusher, 200-202 elevator, 301/302 cassette motor, 303/304 drop from cassette 1/2,
+ * 501/502 toast from cassette 1/2 (cooks TostPisirmeSuresi), 700/701/703 drink (703 gives one),
+ * 800+n check cassette n (1000 full, 1001 empty), 900 relay, 910 self test.
  */
 namespace TostOtomatv1.hw_layer
 {
