@@ -10,6 +10,12 @@ namespace TostOtomatv1.Controls
     {
         private ManagedPanel selectedPanel;
 
+        public PanelManager()
+        {
+            // The form's designer gives it a transparent background.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ManagedPanel SelectedPanel
         {

@@ -69,7 +69,7 @@ namespace TostOtomatv1.PaymentSystem
                     paymentModel.CreditMessage = "FULL PAYMENT ACTIVATED";
                     await Task.Delay(1000);
                     result = GetPaymentResult.FullPayment;
-                    paymentModel.PayedFake = paymentModel.Balance;
+                    paymentModel.PayedFake += paymentModel.Balance;
                     break;
                 case CMD_PARTIAL_PAYMENT:
                     // A partial payment is capped at the balance, and it becomes FullPayment if
@@ -81,7 +81,7 @@ namespace TostOtomatv1.PaymentSystem
                     paymentModel.CreditMessage = partial_amount.ToString() + " TL PAYED";
                     await Task.Delay(1000);
                     result = GetPaymentResult.PartialPayment;
-                    paymentModel.PayedFake = partial_amount;
+                    paymentModel.PayedFake += partial_amount;
                     if (paymentModel.TotalPayed >= paymentModel.TotalAmount)
                     {
                         result = GetPaymentResult.FullPayment;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -131,7 +132,7 @@ namespace TostOtomatv1.PaymentSystem
         public decimal TotalAmount
         {
             get { return _totalAmount; }
-            set { _totalAmount = value; OnPropertyChanged(); }
+            set { _totalAmount = value; OnPropertyChanged(); OnPropertyChanged(nameof(Balance)); }
         }
 
         private decimal _dispensedRefund;
@@ -228,43 +229,179 @@ namespace TostOtomatv1.PaymentSystem
             get { return TotalAmount - TotalPayed; }
         }
 
+        // PaymentForm's data bindings under Mono listen only for a <Property>Changed event, not
+        // for PropertyChanged; OnPropertyChanged raises the one of the bound property too.
+        public event EventHandler TotalAmountChanged, TotalPayedChanged, BalanceChanged, MessageChanged,
+            RefundAmountChanged, DispensedRefundChanged, CanCancelChanged, QrMessageChanged, CashErrMsgChanged,
+            TimerRunningChanged, TimeLeftChanged, CreditMessageChanged;
+
         /// <summary>
         /// Raised on the UI thread, as PaymentForm updates its controls from the handler.
         /// </summary>
         protected void OnPropertyChanged([CallerMemberName] string name = null)
         {
-            PropertyChangedEventHandler handler = PropertyChanged;
-            if (handler == null) return;
             if (UIContext == null || SynchronizationContext.Current == UIContext)
-                handler(this, new PropertyChangedEventArgs(name));
+                RaisePropertyChanged(name);
             else
-                UIContext.Post(_ => handler(this, new PropertyChangedEventArgs(name)), null);
+                UIContext.Post(_ => RaisePropertyChanged(name), null);
         }
 
+        private void RaisePropertyChanged(string name)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+            var changed = typeof(PaymentViewModel).GetField(name + "Changed", BindingFlags.NonPublic | BindingFlags.Instance);
+            (changed?.GetValue(this) as EventHandler)?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Seconds the selection page waits for the customer before the form closes as cancelled.
+        /// </summary>
+        public const int SelectionTimeout = 60;
+
+        private PaymentSystem runningPayment;
+
+        private readonly object timerLock = new object();
+        private System.Threading.Timer timer;
+        private int timerSeconds;
+        private int secondsLeft;
+
+        /// <summary>
+        /// Counts down from seconds once a second; at zero it does what the cancel button does.
+        /// </summary>
         public void StartTimer(int seconds)
         {
+            lock (timerLock)
+            {
+                timer?.Dispose();
+                timerSeconds = seconds;
+                secondsLeft = seconds;
+                timer = new System.Threading.Timer(TimerTick, null, 1000, 1000);
+            }
+            TimeLeft = TimeSpan.FromSeconds(seconds).ToString(@"mm\:ss");
+            TimerRunning = true;
         }
 
         public void StopTimer()
         {
+            lock (timerLock)
+            {
+                timer?.Dispose();
+                timer = null;
+            }
+            TimerRunning = false;
         }
 
+        /// <summary>
+        /// Starts the running countdown again from the seconds StartTimer was given.
+        /// </summary>
         public void ResetTimer()
         {
+            lock (timerLock)
+            {
+                if (timer == null) return;
+                secondsLeft = timerSeconds;
+            }
+            TimeLeft = TimeSpan.FromSeconds(timerSeconds).ToString(@"mm\:ss");
         }
 
-        public void UI_CancelButtonPressed()
+        private void TimerTick(object state)
         {
+            int left;
+            lock (timerLock)
+            {
+                if (timer == null) return;
+                left = --secondsLeft;
+            }
+            TimeLeft = TimeSpan.FromSeconds(Math.Max(left, 0)).ToString(@"mm\:ss");
+            if (left <= 0)
+            {
+                Log.Info("PaymentViewModel", "Time is up.");
+                StopTimer();
+                UIContext.Post(_ => UI_CancelButtonPressed(), null);
+            }
         }
 
-        public void UI_SelectPaymentMethod(PaymentTypes type)
+        /// <summary>
+        /// Cancels the running payment. On the selection page it gives back the cash paid so far
+        /// and closes the form with Cancel.
+        /// </summary>
+        public async Task UI_CancelButtonPressed()
         {
+            if (runningPayment != null)
+            {
+                Log.Info("PaymentViewModel", "Cancel requested.");
+                runningPayment.CancelSource.Cancel();
+                return;
+            }
+            if (CurrentUIMode != UIModes.SelectionPage)
+                return;
+
+            StopTimer();
+            CanCancel = false;
+            decimal cash = PayedCoin + PayedBill;
+            if (cash > 0)
+            {
+                await new CashSystem(this).MakeRefund(cash, null);
+            }
+            Log.Info("PaymentViewModel", "Payment canceled.");
+            UIForm.DialogResult = DialogResult.Cancel;
+        }
+
+        /// <summary>
+        /// Runs the chosen method for the rest to pay. A full payment is saved with its order and
+        /// closes the form with OK; any other result comes back to the selection page.
+        /// </summary>
+        public async Task UI_SelectPaymentMethod(PaymentTypes type)
+        {
+            Log.Info("PaymentViewModel", "Payment method", type.ToString(), "Balance:" + Balance.ToString());
+            StopTimer();
+            PaymentType = type;
+            GetPaymentResult result = GetPaymentResult.NotStarted;
+            if (type == PaymentTypes.TestMod)
+            {
+                // A free sale in test mode.
+                result = GetPaymentResult.FullPayment;
+            }
+            else
+            {
+                switch (type)
+                {
+                    case PaymentTypes.Cash: runningPayment = new CashSystem(this); break;
+                    case PaymentTypes.Cashless: runningPayment = new NayaxSystem(this); break;
+                    case PaymentTypes.Metropol: runningPayment = new MetropolSystem(this); break;
+                    case PaymentTypes.FakeOdeme: runningPayment = new FakeSystem(this); break;
+                }
+                runningPayment.CancelSource = new CancellationTokenSource();
+                try
+                {
+                    result = await runningPayment.GetPayment(Balance);
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("PaymentViewModel", "GetPayment", ex.Message);
+                }
+                runningPayment = null;
+                StopTimer();
+            }
+            Log.Info("PaymentViewModel", "Payment result", result.ToString(), "Payed:" + TotalPayed.ToString());
+
+            if (result == GetPaymentResult.FullPayment)
+            {
+                int paymentID = PaymentDBWriter.SavePayment(this, "Sale");
+                PaymentDBWriter.SaveOrder(paymentID, PaymentDBWriter.ParseMethod(this), TotalAmount);
+                UIForm.DialogResult = DialogResult.OK;
+                return;
+            }
+
+            CurrentUIMode = UIModes.SelectionPage;
+            StartTimer(SelectionTimeout);
         }
 
         public void UI_StartPayment(decimal amount, bool refund)
         {
             TotalAmount = amount;
             CurrentUIMode = UIModes.SelectionPage;
+            StartTimer(SelectionTimeout);
         }
     }
 }
