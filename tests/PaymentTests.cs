@@ -1,0 +1,249 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TostOtomatv1.PaymentSystem;
+using Xunit;
+
+namespace TostOtomatv1.Tests
+{
+    public class PaymentTests
+    {
+        /// <summary>
+        /// A PaymentForm shown with ShowDialog, as frmSiparis2 shows it, on one STA thread with a
+        /// message loop that every test of this class shares.
+        /// </summary>
+        sealed class FormRun
+        {
+            static readonly MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            static readonly MethodInfo onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+            static readonly Lazy<SynchronizationContext> uiThread = new Lazy<SynchronizationContext>(() =>
+            {
+                SynchronizationContext context = null;
+                var started = new ManualResetEvent(false);
+                var t = new Thread(() =>
+                {
+                    new Control().CreateControl();
+                    context = SynchronizationContext.Current;
+                    started.Set();
+                    Application.Run();
+                });
+                t.IsBackground = true;
+                t.SetApartmentState(ApartmentState.STA);
+                t.Start();
+                started.WaitOne();
+                return context;
+            });
+            public PaymentForm Form;
+            public PaymentViewModel Model;
+            DialogResult result;
+            readonly ManualResetEvent closed = new ManualResetEvent(false);
+
+            public FormRun(decimal amount)
+            {
+                var shown = new ManualResetEvent(false);
+                uiThread.Value.Post(_ =>
+                {
+                    Form = new PaymentForm();
+                    Model = Form.GetPaymentModel();
+                    Model.UI_StartPayment(amount, false);
+                    Form.Shown += (s, e) => shown.Set();
+                    result = Form.ShowDialog();
+                    closed.Set();
+                }, null);
+                Assert.True(shown.WaitOne(15000));
+            }
+
+            public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
+            public void Click(string name) => Form.Invoke((Action)(() => onClick.Invoke(Form.Controls.Find(name, true)[0], new object[] { EventArgs.Empty })));
+            public void Keys(string keys)
+            {
+                foreach (char c in keys)
+                    Form.Invoke((Action)(() => onKeyPress.Invoke(Form, new object[] { new KeyPressEventArgs(c) })));
+            }
+
+            public void WaitFor(Func<bool> cond)
+            {
+                var until = DateTime.Now.AddSeconds(15);
+                while (!Ui(cond) && DateTime.Now < until) Thread.Sleep(50);
+                Assert.True(Ui(cond));
+            }
+
+            public DialogResult Closed()
+            {
+                Assert.True(closed.WaitOne(30000));
+                return result;
+            }
+        }
+
+        static void OrderOneAyran(bool testMode)
+        {
+            TestDb.Fresh();
+            TestDb.Sql("INSERT INTO Products (Id, DisplayName, Type, Price) VALUES (1, 'Ayran', 0, 12.5)");
+            TestDb.Sql("INSERT INTO JobList (ProductID, MenuID, KasetID, UnitID) VALUES (1, 0, 9, 5)");
+            TestDb.Sql("UPDATE Settings SET TestMode = @p0", testMode ? 1 : 0);
+            clsStatics.GetSettings(false);
+        }
+
+        [Fact]
+        public void TestPaymentPartThenFullSavesSaleAndOrder()
+        {
+            OrderOneAyran(true);
+            var run = new FormRun(12.5m);
+            run.Keys("A987");
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.CreditPage);
+            run.Keys("P250X");
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage && run.Model.TimerRunning);
+            Assert.Equal(10m, run.Model.Balance);
+            Assert.Equal("10 ₺", run.Ui(() => run.Form.Controls.Find("lblKalan", true)[0].Text));
+
+            run.Keys("A987F001X");
+            Assert.Equal(DialogResult.OK, run.Closed());
+            using (var db = new tostdbEntities())
+            {
+                var payment = db.Payments.Single();
+                Assert.Equal("Fake", payment.Method);
+                Assert.Equal(12.5m, payment.TotalPayment);
+                Assert.Equal(12.5m, payment.OrderPrice);
+                var order = db.Orders.Single();
+                Assert.Equal(payment.PaymentID, order.PaymentID);
+                Assert.Equal("Fake", order.PaymentMethod);
+                Assert.Equal(12.5m, order.TotalPrice);
+                var item = db.OrderItems.Single();
+                Assert.Equal(order.Id, item.OrderId);
+                Assert.Equal("Ayran", item.ProductName);
+                Assert.Equal(12.5m, item.Price);
+            }
+        }
+
+        [Fact]
+        public void TestPaymentCancelKeyThenCancelButtonSaveNothing()
+        {
+            OrderOneAyran(true);
+            var run = new FormRun(12.5m);
+            run.Keys("A987");
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.CreditPage);
+            run.Keys("C");
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage && run.Model.CanCancel);
+            run.Click("btnCancel");
+            Assert.Equal(DialogResult.Cancel, run.Closed());
+            using (var db = new tostdbEntities())
+            {
+                Assert.Empty(db.Payments);
+                Assert.Empty(db.Orders);
+            }
+        }
+
+        [Fact]
+        public void TapOnTimeTitleInTestModeSellsForFree()
+        {
+            OrderOneAyran(true);
+            var run = new FormRun(12.5m);
+            run.Click("lblTimeTitle");
+            Assert.Equal(DialogResult.OK, run.Closed());
+            using (var db = new tostdbEntities())
+            {
+                var payment = db.Payments.Single();
+                Assert.Equal("TestMod", payment.Method);
+                Assert.Equal(0m, payment.TotalPayment);
+                Assert.Equal("TestMod", db.Orders.Single().PaymentMethod);
+                Assert.Single(db.OrderItems);
+            }
+        }
+
+        [Fact]
+        public void DisabledMethodButtonsDoNothing()
+        {
+            OrderOneAyran(false);
+            string[] settings = { "CashEnabled", "NayaxEnabled", "MetropolEnabled" };
+            var run = new FormRun(12.5m);
+            try
+            {
+                foreach (string s in settings) Properties.Settings.Default[s] = false;
+                foreach (string button in new[] { "btnSelectCash", "btnSelectCredit", "btnSelectRofoods" })
+                {
+                    run.Click(button);
+                    Assert.Equal(UIModes.SelectionPage, run.Ui(() => run.Model.CurrentUIMode));
+                }
+                run.Keys("A987");
+                Assert.Equal(UIModes.SelectionPage, run.Ui(() => run.Model.CurrentUIMode));
+            }
+            finally
+            {
+                foreach (string s in settings) Properties.Settings.Default[s] = true;
+            }
+            run.Click("btnCancel");
+            Assert.Equal(DialogResult.Cancel, run.Closed());
+        }
+
+        [Fact]
+        public void TimeUpCancelsThePaymentThenClosesTheForm()
+        {
+            OrderOneAyran(true);
+            var run = new FormRun(12.5m);
+            Assert.Equal("01:00", run.Ui(() => run.Model.TimeLeft));
+            run.Keys("A987");
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.CreditPage);
+            run.Ui(() => { run.Model.StartTimer(1); return 0; });
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage && run.Model.TimerRunning);
+            run.Ui(() => { run.Model.StartTimer(1); return 0; });
+            Assert.Equal(DialogResult.Cancel, run.Closed());
+            using (var db = new tostdbEntities())
+                Assert.Empty(db.Payments);
+        }
+
+        [Fact]
+        public void CancelGivesBackTheCashPaidSoFar()
+        {
+            OrderOneAyran(false);
+            var run = new FormRun(12.5m);
+            run.Ui(() => run.Model.PayedCoin = 2m);
+            run.Click("btnCancel");
+            Assert.Equal(DialogResult.Cancel, run.Closed());
+            Assert.Equal(2m, run.Model.RefundAmount);
+        }
+
+        [Fact]
+        public void ParseMethodJoinsEveryMethodThatPaid()
+        {
+            var m = new PaymentViewModel { PayedBill = 10, PayedCashless = 5 };
+            Assert.Equal("Cash+Credit", PaymentDBWriter.ParseMethod(m));
+            m = new PaymentViewModel { PayedCoin = 1, PayedFake = 1, PayedMetropol = 1, RefundAmount = 3, TotalAmount = 3 };
+            Assert.Equal("Cash+Fake+Metropol", PaymentDBWriter.ParseMethod(m));
+            m = new PaymentViewModel { RefundAmount = 3, PaymentType = PaymentViewModel.PaymentTypes.TestMod };
+            Assert.Equal("Refund+TestMod", PaymentDBWriter.ParseMethod(m));
+            Assert.Equal("", PaymentDBWriter.ParseMethod(new PaymentViewModel()));
+        }
+
+        [Fact]
+        public void SaveOrderPricesMenuItemsFromMenuItemsAndOthersFromProducts()
+        {
+            TestDb.Fresh();
+            TestDb.Sql("INSERT INTO Products (Id, DisplayName, Type, Price) VALUES (1, 'Ayran', 0, 12.5), (2, 'Kaşarlı', 1, 45)");
+            TestDb.Sql("INSERT INTO Menus (Id, DisplayName, Price) VALUES (1, 'Menü', 50)");
+            TestDb.Sql("INSERT INTO MenuItems (MenuId, ProductId, UnitPrice) VALUES (1, 2, 40), (1, 1, 10)");
+            TestDb.Sql("INSERT INTO JobList (ProductID, MenuID, KasetID, UnitID) VALUES (1, 0, 9, 5), (2, 1, 1, 1), (1, 1, 9, 5)");
+
+            int id = PaymentDBWriter.SaveOrder(7, "Cash", 62.5m);
+            using (var db = new tostdbEntities())
+            {
+                var order = db.Orders.Single();
+                Assert.Equal(id, order.Id);
+                Assert.Equal(7, order.PaymentID);
+                Assert.Equal("OK", order.PaymentStatus);
+                var prices = db.OrderItems.Where(x => x.OrderId == id).OrderBy(x => x.JobID).Select(x => x.Price).ToList();
+                Assert.Equal(new[] { 12.5m, 40m, 10m }, prices);
+            }
+
+            // A menu item with no MenuItems row fails the order after its row is saved.
+            TestDb.Sql("INSERT INTO JobList (ProductID, MenuID, KasetID, UnitID) VALUES (2, 2, 1, 1)");
+            Assert.Equal(-1, PaymentDBWriter.SaveOrder(8, "Cash", 45));
+            using (var db = new tostdbEntities())
+            {
+                Assert.Equal(2, db.Orders.Count());
+                Assert.Equal(3, db.OrderItems.Count());
+            }
+        }
+    }
+}
