@@ -20,6 +20,8 @@ namespace TostOtomatv1.PaymentSystem
         public override async Task<GetPaymentResult> GetPayment(decimal amount)
         {
             bool retVal = false;
+            // What this sale charged; a part paid earlier stays in PayedMetropol.
+            decimal payed = 0;
             var token = CancelSource.Token;
             paymentModel.CurrentUIMode = UIModes.MetropolPage;
             paymentModel.QrMessage = "Bağlantı kuruluyor. Lütfen bekleyin...";
@@ -55,7 +57,8 @@ namespace TostOtomatv1.PaymentSystem
             {
                 if (await metropolClient.QrSalePosInquiry(token) && metropolClient.qrSaleInquiryResponse.Success)
                 {
-                    paymentModel.PayedMetropol = (decimal)metropolClient.qrSaleInquiryResponse.TransactionAmount;
+                    payed = (decimal)metropolClient.qrSaleInquiryResponse.TransactionAmount;
+                    paymentModel.PayedMetropol += payed;
                     paymentModel.CurrentUIMode = UIModes.PaymentDone;
                     await Task.Delay(2000);
                     retVal = true;
@@ -83,7 +86,8 @@ namespace TostOtomatv1.PaymentSystem
                 {
                     if (await metropolClient.QrSalePosInquiry(CancellationToken.None) && metropolClient.qrSaleInquiryResponse.Success)
                     {
-                        paymentModel.PayedMetropol = (decimal)metropolClient.qrSaleInquiryResponse.TransactionAmount;
+                        payed = (decimal)metropolClient.qrSaleInquiryResponse.TransactionAmount;
+                        paymentModel.PayedMetropol += payed;
                         paymentModel.CurrentUIMode = UIModes.PaymentDone;
                         await Task.Delay(2000);
                         retVal = true;
@@ -98,9 +102,9 @@ namespace TostOtomatv1.PaymentSystem
             {
                 // If the service charged less than asked, the result is PartialPayment and the
                 // shortfall is logged. A higher charge still counts as FullPayment.
-                if (paymentModel.PayedMetropol < amount)
+                if (payed < amount)
                 {
-                    Loging.Log.Error("Metropol", "Karttan çekilen tutar istenen tutardan az.", "Istenen:" + amount, "Çekilen:" + paymentModel.PayedMetropol);
+                    Loging.Log.Error("Metropol", "Karttan çekilen tutar istenen tutardan az.", "Istenen:" + amount, "Çekilen:" + payed);
                     return GetPaymentResult.PartialPayment;
                 }
                 else
