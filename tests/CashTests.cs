@@ -1,7 +1,6 @@
 using System;
 using System.IO;
-using System.Threading;
-using System.Threading.Tasks;
+using System.Linq;
 using System.Windows.Forms;
 using TostOtomatv1.NV9USB;
 using TostOtomatv1.PaymentSystem;
@@ -10,149 +9,104 @@ using Xunit;
 namespace TostOtomatv1.Tests
 {
     /// <summary>
-    /// Cash payment as PaymentViewModel runs it: a PaymentForm on its own UI thread, CashSystem's
-    /// GetPayment started on that thread, coins and notes appended to the stand-ins' input files.
+    /// Cash payment as PaymentViewModel runs it on a shown PaymentForm: coins and notes appended
+    /// to the stand-ins' input files, starting tubes in tubes.txt.
     /// </summary>
-    public class CashTests : IDisposable
+    public class CashTests
     {
         static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
-        // One UI thread for the class that never ends: Mono posts every WinForms continuation
-        // through one control made on the first UI thread.
-        static readonly SynchronizationContext ui = StartUIThread();
-        PaymentForm form;
-        PaymentViewModel model;
-
-        static SynchronizationContext StartUIThread()
-        {
-            SynchronizationContext ctx = null;
-            var ready = new ManualResetEventSlim();
-            var t = new Thread(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                ctx = SynchronizationContext.Current;
-                ready.Set();
-                Application.Run();
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.IsBackground = true;
-            t.Start();
-            ready.Wait(10000);
-            return ctx;
-        }
+        readonly string dir;
 
         public CashTests()
         {
-            TestDb.Fresh();
+            dir = PaymentTests.OrderOneAyran(false);
             foreach (var f in new[] { "coins.txt", "notes.txt", "tubes.txt" })
                 File.Delete(Path.Combine(Dir, f));
-            ui.Send(_ => { form = new PaymentForm(); form.Show(); model = form.GetPaymentModel(); }, null);
         }
-
-        public void Dispose()
-        {
-            ui.Send(_ => form.Close(), null);
-        }
-
-        T OnUI<T>(Func<T> f) { T r = default(T); ui.Send(_ => r = f(), null); return r; }
 
         static void Append(string file, string line) { File.AppendAllText(Path.Combine(Dir, file), line + "\n"); }
 
-        static void WaitFor(Func<bool> cond)
+        /// <summary>Chooses cash on a form for 7.5 and waits for the cash page.</summary>
+        static PaymentRun StartCash(string tubes)
         {
-            for (int i = 0; i < 200 && !cond(); i++) Thread.Sleep(50);
-            Assert.True(cond());
-        }
-
-        /// <summary>Starts GetPayment the way the view model does and waits for the cash page.</summary>
-        Task<GetPaymentResult> StartCash(CashSystem cash, decimal amount)
-        {
-            var pay = OnUI(() => { model.UI_StartPayment(amount, false); return cash.GetPayment(amount); });
-            WaitFor(() => model.CurrentUIMode == UIModes.CasePage);
-            return pay;
+            File.WriteAllText(Path.Combine(Dir, "tubes.txt"), tubes);
+            var run = new PaymentRun(7.5m);
+            run.Select(PaymentViewModel.PaymentTypes.Cash);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.CasePage);
+            return run;
         }
 
         [Fact]
-        public void CashPaymentGivesChangeFromTubes()
+        public void CashPaymentGivesChangeAndSavesTheSale()
         {
-            File.WriteAllText(Path.Combine(Dir, "tubes.txt"), "1 20\n0.5 20\n");
-            var cash = new CashSystem(model);
-            var pay = StartCash(cash, 7.5m);
-            Assert.True(OnUI(() => model.BILLTYPE_5 && model.BILLTYPE_10 && model.BILLTYPE_20));
-
+            using var run = StartCash("1 20\n0.5 20\n");
+            Assert.True(run.Ui(() => run.Model.BILLTYPE_5 && run.Model.BILLTYPE_10 && run.Model.BILLTYPE_20));
             Append("coins.txt", "0.5");
             Append("notes.txt", "10");
-            Assert.True(pay.Wait(20000));
-            Assert.Equal(GetPaymentResult.FullPayment, pay.Result);
-            Assert.Equal(0.5m, model.PayedCoin);
-            Assert.Equal(10m, model.PayedBill);
-            Assert.Equal(3m, model.RefundAmount);
-            Assert.Equal(3m, model.DispensedRefund);
-            Assert.Equal(UIModes.RefundPage, model.CurrentUIMode);
-            Assert.Equal(model.TotalPayed.ToString("0.## ₺"), OnUI(() => form.Controls.Find("lblOdenen", true)[0].Text));
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.RefundPage);
+            Assert.Equal(DialogResult.OK, run.Closed());
+            Assert.Equal("10.5 ₺", run.Ui(() => run.Form.Controls.Find("lblOdenen", true)[0].Text));
+            using (var db = new tostdbEntities())
+            {
+                var p = db.Payments.Single();
+                Assert.Equal("Cash", p.Method);
+                Assert.Equal(new[] { 0.5m, 10m, 10.5m, 3m, 3m }, new[] { p.CoinAmount, p.BillAmount, p.TotalPayment, p.ReturnAmount, p.TotalDispensed });
+                Assert.Single(db.Orders);
+            }
         }
 
         [Fact]
         public void NoteTheTubesCannotChangeOrAbove20IsRejected()
         {
-            File.WriteAllText(Path.Combine(Dir, "tubes.txt"), "1 10\n");
-            var cash = new CashSystem(model);
-            var pay = StartCash(cash, 7.5m);
-            Assert.True(OnUI(() => model.BILLTYPE_5 && model.BILLTYPE_10 && !model.BILLTYPE_20));
-
+            using var run = StartCash("1 10\n");
+            Assert.True(run.Ui(() => run.Model.BILLTYPE_5 && run.Model.BILLTYPE_10 && !run.Model.BILLTYPE_20));
             Append("notes.txt", "20");
-            WaitFor(() => model.CashErrMsg == "Üzgünüm. Şu anda 20 TL kabul edemiyorum.");
+            run.WaitFor(() => run.Model.CashErrMsg == "Üzgünüm. Şu anda 20 TL kabul edemiyorum.");
             Append("notes.txt", "50");
-            WaitFor(() => model.CashErrMsg == "20 TL üzeri kabul edilmiyor.");
+            run.WaitFor(() => run.Model.CashErrMsg == "20 TL üzeri kabul edilmiyor.");
             Append("coins.txt", "escrow");
-            Assert.True(pay.Wait(20000));
-            Assert.Equal(GetPaymentResult.Canceled, pay.Result);
-            Assert.Equal(0m, model.PayedBill);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
+            Assert.Equal(0m, run.Model.PayedBill);
         }
 
         [Fact]
         public void FailedSmallerNoteCheckTurnsOffLargerOnes()
         {
             // Coins of 2 change 10 but not 5; 10 and 20 are not even tried.
-            File.WriteAllText(Path.Combine(Dir, "tubes.txt"), "2 10\n");
-            var cash = new CashSystem(model);
-            var pay = StartCash(cash, 7.5m);
-            Assert.False(OnUI(() => model.BILLTYPE_5 || model.BILLTYPE_10 || model.BILLTYPE_20));
-            cash.CancelSource.Cancel();
-            Assert.True(pay.Wait(20000));
+            using var run = StartCash("2 10\n");
+            Assert.False(run.Ui(() => run.Model.BILLTYPE_5 || run.Model.BILLTYPE_10 || run.Model.BILLTYPE_20));
         }
 
         [Fact]
-        public void EscrowLeverCancelsAndPaidCashIsRefunded()
+        public void EscrowLeverEndsPartPaymentAndCancelGivesTheCashBack()
         {
-            File.WriteAllText(Path.Combine(Dir, "tubes.txt"), "1 20\n");
-            var cash = new CashSystem(model);
-            var pay = StartCash(cash, 7.5m);
+            using var run = StartCash("1 20\n");
             Append("coins.txt", "1");
             Append("notes.txt", "5");
-            WaitFor(() => model.TotalPayed == 6m);
+            run.WaitFor(() => run.Model.TotalPayed == 6m);
             Append("coins.txt", "escrow");
-            Assert.True(pay.Wait(20000));
-            Assert.Equal(GetPaymentResult.PartialPayment, pay.Result);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
+            Assert.Equal(1.5m, run.Model.Balance);
 
-            var refund = OnUI(() => cash.MakeRefund(model.TotalPayed - model.DispensedRefund, null));
-            Assert.True(refund.Wait(20000));
-            Assert.Equal(6m, model.RefundAmount);
-            Assert.Equal(6m, model.DispensedRefund);
+            run.Click("btnCancel");
+            Assert.Equal(DialogResult.Cancel, run.Closed());
+            Assert.Equal(6m, run.Model.RefundAmount);
+            Assert.Equal(6m, run.Model.DispensedRefund);
+            using (var db = new tostdbEntities())
+                Assert.Empty(db.Payments);
         }
 
         [Fact]
         public void RefundBeyondTubesIsReportedIncomplete()
         {
             File.WriteAllText(Path.Combine(Dir, "tubes.txt"), "1 2\n");
-            string logDir = Loging.Log.LogDir;
-            Loging.Log.LogDir = Path.Combine(Path.GetTempPath(), "cashlog-" + Guid.NewGuid().ToString("N"));
-            var cash = new CashSystem(model);
-            var refund = OnUI(() => cash.MakeRefund(5m, null));
+            var model = UI.Run(() => new PaymentForm().GetPaymentModel());
+            var refund = UI.Run(() => new CashSystem(model).MakeRefund(5m, null));
             Assert.True(refund.Wait(20000));
+            UI.Run(() => model.UIForm.Dispose());
             Assert.Equal(5m, model.RefundAmount);
             Assert.Equal(2m, model.DispensedRefund);
-            Assert.Contains("Refund not complete.", File.ReadAllText(Directory.GetFiles(Loging.Log.LogDir)[0]));
-            Loging.Log.LogDir = logDir;
+            Assert.Contains("REFUND NOT COMPLETE", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "mails")).Single()));
         }
 
         [Fact]
@@ -163,11 +117,14 @@ namespace TostOtomatv1.Tests
             acceptor.HandleEscrowedEvent += (s, e) => escrowed = acceptor.BillValue;
             acceptor.HandleStackedEvent += (s, e) => stacked = acceptor.BillValue;
             acceptor.StartPoll();
-            WaitFor(() => acceptor.Connected);
-            Append("notes.txt", "20");
-            WaitFor(() => stacked == 20);
-            Assert.Equal(20, escrowed);
-            acceptor.StopPoll();
+            try
+            {
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => acceptor.Connected, 10000));
+                Append("notes.txt", "20");
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => stacked == 20, 10000));
+                Assert.Equal(20, escrowed);
+            }
+            finally { acceptor.StopPoll(); }
         }
     }
 }

@@ -2,8 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using TostOtomatv1.hw_layer;
+using System.Threading;
 using Xunit;
 
 namespace TostOtomatv1.Tests
@@ -14,49 +13,26 @@ namespace TostOtomatv1.Tests
     /// </summary>
     public class DeliveryTests : IDisposable
     {
-        readonly Process socat, sim;
-        readonly string dir, mailDir, tagList;
-        readonly bool tagListMade;
+        readonly Procs procs = new Procs();
+        readonly string mailDir;
 
         public DeliveryTests()
         {
-            dir = TestDb.Fresh();
-            string programEnd = Path.Combine(dir, "units-program"), unitEnd = Path.Combine(dir, "units-unit");
-            socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={programEnd} pty,raw,echo=0,link={unitEnd}") { UseShellExecute = false });
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!File.Exists(unitEnd) && sw.ElapsedMilliseconds < 5000) System.Threading.Thread.Sleep(20);
+            string dir = TestDb.Fresh();
+            mailDir = Path.Combine(dir, "mails");
             // unit 1: toasts, cassette 1 empty in the unit; unit 2: toasts, with no unit answering; unit 5: drinks
-            sim = Process.Start(new ProcessStartInfo("python3", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "unitsim.py") + " " + unitEnd + " 1:0,1 3:2,2 5:5 --speed 100") { UseShellExecute = false });
-            TestDb.Sql("UPDATE Settings SET UnitsPort = @p0", programEnd);
+            procs.Units(dir, "1:0,1 3:2,2 5:5 --speed 100");
             TestDb.Sql("UPDATE ServingUnit SET Active = (UnitId IN (1, 2, 3, 5))");
             TestDb.Sql("INSERT INTO Products (Id, DisplayName, Type, Price) VALUES (1, 'Kaşarlı', 1, 50), (2, 'Sucuklu', 1, 60), (3, 'Ayran', 0, 10)");
             TestDb.Sql("UPDATE Kasetler SET ProductID = 1, StockAmount = 5 WHERE KasetID IN (1, 3, 5)");
             TestDb.Sql("UPDATE Kasetler SET ProductID = 2, StockAmount = 5 WHERE KasetID IN (2, 6)");
             TestDb.Sql("UPDATE Kasetler SET ProductID = 3, StockAmount = 5 WHERE KasetID = 9");
             TestDb.Sql("INSERT INTO Orders (Id, DeliveryStatus, OrderTime) VALUES (1, '', '2024-01-01')");
-
-            // MailRecorder writes to MailDir with recipients from TagList.json beside the running executable.
-            mailDir = Directory.CreateDirectory(Path.Combine(dir, "mails")).FullName;
-            Properties.Settings.Default["MailDir"] = mailDir;
-            tagList = Path.Combine(Path.GetDirectoryName(Process.GetCurrentProcess().Modules[0].FileName), "TagList.json");
-            tagListMade = !File.Exists(tagList);
-            if (tagListMade) File.WriteAllText(tagList, "{\"Default\":\"destek@mail.example\"}");
-
-            clsStatics.serial_Worker = new serial_worker();
             clsStatics.serial_Worker.Start();
-            sw.Restart();
-            while (clsStatics.serial_Worker.service_units.Any(u => u.ServingUnitID != 2 && u.Active && u.LastResponseTime == DateTime.MinValue) && sw.ElapsedMilliseconds < 5000) System.Threading.Thread.Sleep(20);
+            SpinWait.SpinUntil(() => clsStatics.serial_Worker.service_units.All(u => u.ServingUnitID == 2 || !u.Active || u.LastResponseTime != DateTime.MinValue), 5000);
         }
 
-        public void Dispose()
-        {
-            clsStatics.serial_Worker.Stop();
-            foreach (Process p in new[] { sim, socat })
-            {
-                try { p.Kill(); p.WaitForExit(2000); } catch (Exception) { }
-            }
-            if (tagListMade) File.Delete(tagList);
-        }
+        public void Dispose() { procs.Dispose(); }
 
         static void AddJob(int product, int kaset, int unit, int pisirme)
         {
@@ -65,7 +41,7 @@ namespace TostOtomatv1.Tests
         }
 
         /// <summary>Shows the form until it closes itself; returns each line's state, in JobID order.</summary>
-        static string[] Deliver()
+        static string[] Deliver() => UI.Run(() =>
         {
             using (var f = new frmTeslimat())
             {
@@ -75,7 +51,7 @@ namespace TostOtomatv1.Tests
                     return db.JobList.OrderBy(j => j.JobID).ToList().Select(j => f.Controls.Find("lblDurum" + j.JobID, true)[0].Text).ToArray();
                 }
             }
-        }
+        }, 120000);
 
         static int[] Stock()
         {

@@ -1,10 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using MimeKit;
 using Newtonsoft.Json;
 using TostOtomatv1.MailSystem;
@@ -19,28 +15,6 @@ namespace TostOtomatv1.Tests
             string dir = Path.Combine(Path.GetTempPath(), "mail-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
-        }
-
-        internal static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        /// <summary>Starts a server process and waits (bounded) until it accepts on the port.</summary>
-        internal static Process StartServer(string file, string args, int port)
-        {
-            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            for (int i = 0; i < 100; i++)
-            {
-                try { using (new TcpClient("127.0.0.1", port)) return p; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
-            p.Kill();
-            throw new TimeoutException(file + " did not start");
         }
 
         static MailRecord[] Records(string dir) =>
@@ -85,7 +59,7 @@ namespace TostOtomatv1.Tests
         public void ReportMailStaysWhileServerIsDownThenIsSentAndRemoved()
         {
             string mailDir = NewDir(), inbox = Path.Combine(NewDir(), "inbox");
-            int port = FreePort();
+            int port = Procs.FreePort();
             Properties.Settings.Default["MailDir"] = mailDir;
             Properties.Settings.Default["SmtpHost"] = "127.0.0.1";
             Properties.Settings.Default["SmtpPort"] = port;
@@ -98,15 +72,10 @@ namespace TostOtomatv1.Tests
             clsMailer.SendReportMail();
             Assert.Single(Directory.GetFiles(mailDir));
 
-            Process smtp = StartServer("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + port + " -c aiosmtpd.handlers.Mailbox " + inbox, port);
-            try
+            using (var procs = new Procs())
             {
+                procs.Server("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + port + " -c aiosmtpd.handlers.Mailbox " + inbox, port);
                 clsMailer.SendReportMail();
-            }
-            finally
-            {
-                smtp.Kill();
-                smtp.WaitForExit(5000);
             }
             Assert.Empty(Directory.GetFiles(mailDir));
             MimeMessage m = MimeMessage.Load(Directory.GetFiles(Path.Combine(inbox, "new")).Single());

@@ -1,8 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -13,44 +12,16 @@ using Xunit;
 namespace TostOtomatv1.Tests
 {
     /// <summary>
-    /// Meal-card QR payment against the QR sale service stand-in (stubs/metropol/metropol_stub.py),
-    /// run on a PaymentForm's UI thread as the payment form runs it.
+    /// Meal-card QR payment as PaymentViewModel runs it on a shown PaymentForm, against the QR
+    /// sale service stand-in (stubs/metropol/metropol_stub.py).
     /// </summary>
     public class MetropolTests : IDisposable
     {
-        static readonly SynchronizationContext ui = StartUIThread();
-        Process stub;
-        PaymentForm form;
-        PaymentViewModel model;
+        readonly Procs procs = new Procs();
 
-        static SynchronizationContext StartUIThread()
-        {
-            SynchronizationContext ctx = null;
-            var ready = new ManualResetEventSlim();
-            var t = new Thread(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                ctx = SynchronizationContext.Current;
-                ready.Set();
-                Application.Run();
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.IsBackground = true;
-            t.Start();
-            ready.Wait(10000);
-            return ctx;
-        }
+        public MetropolTests() { PaymentTests.OrderOneAyran(false); }
 
-        public MetropolTests()
-        {
-            ui.Send(_ => { form = new PaymentForm(); form.Show(); model = form.GetPaymentModel(); model.UI_StartPayment(12.5m, false); }, null);
-        }
-
-        public void Dispose()
-        {
-            ui.Send(_ => form.Close(), null);
-            if (stub != null) { stub.Kill(); stub.WaitForExit(5000); }
-        }
+        public void Dispose() { procs.Dispose(); }
 
         static void SetUrls(string baseUrl)
         {
@@ -59,39 +30,21 @@ namespace TostOtomatv1.Tests
         }
 
         /// <summary>Starts the stand-in on a free port; an unpaid inquiry waits holdSeconds.</summary>
-        string StartStub(double holdSeconds)
+        string StartStub(string holdSeconds)
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "metropol", "metropol_stub.py")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            var psi = new ProcessStartInfo("python3", "stubs/metropol/metropol_stub.py --hold " + holdSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture))
-            { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            stub = Process.Start(psi);
-            stub.BeginErrorReadLine();
-            var line = stub.StandardOutput.ReadLineAsync();
-            Assert.True(line.Wait(10000), "stand-in did not start");
-            string url = "http://" + line.Result.Split(' ')[1];
-            SetUrls(url);
-            return url;
+            int port = Procs.FreePort();
+            procs.Server("python3", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "metropol_stub.py") + " --port " + port + " --hold " + holdSeconds, port);
+            SetUrls("http://127.0.0.1:" + port);
+            return "http://127.0.0.1:" + port;
         }
 
-        Task<GetPaymentResult> Run(MetropolSystem system, decimal amount)
+        /// <summary>Chooses Metropol and waits for the QR page with a token other than the last one.</summary>
+        static string PayByQr(PaymentRun run)
         {
-            Task<GetPaymentResult> task = null;
-            ui.Send(_ => task = system.GetPayment(amount), null);
-            return task;
-        }
-
-        static async Task<T> Within<T>(Task<T> task, int ms)
-        {
-            Assert.Same(task, await Task.WhenAny(task, Task.Delay(ms)));
-            return task.Result;
-        }
-
-        string WaitForToken()
-        {
-            Assert.True(SpinWait.SpinUntil(() => !string.IsNullOrEmpty(model.QrToken), 10000));
-            return model.QrToken;
+            string last = run.Ui(() => run.Model.QrToken);
+            run.Select(PaymentViewModel.PaymentTypes.Metropol);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.MetropolPage && !string.IsNullOrEmpty(run.Model.QrToken) && run.Model.QrToken != last);
+            return run.Model.QrToken;
         }
 
         static void PayToken(string url, string token, double amount)
@@ -100,65 +53,71 @@ namespace TostOtomatv1.Tests
                 wc.UploadString(url + "/pay", "token=" + token + "&amount=" + amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
-        [Theory]
-        [InlineData(12.5, GetPaymentResult.FullPayment)]
-        [InlineData(5.0, GetPaymentResult.PartialPayment)]
-        public async Task PayingTheQrTokenEndsThePayment(double paid, GetPaymentResult expected)
+        static void AssertSaved(decimal paid)
         {
-            string url = StartStub(3);
-            var task = Run(new MetropolSystem(model), 12.5m);
-            string token = WaitForToken();
-            Assert.Equal(UIModes.MetropolPage, model.CurrentUIMode);
-            PayToken(url, token, paid);
-            Assert.Equal(expected, await Within(task, 10000));
-            Assert.Equal((decimal)paid, model.PayedMetropol);
-            Assert.Equal(UIModes.PaymentDone, model.CurrentUIMode);
-            Assert.Equal("Lütfen QR kodu Metropol uygulamasına okutun.", model.QrMessage);
+            using (var db = new tostdbEntities())
+            {
+                var p = db.Payments.Single();
+                Assert.Equal("Metropol", p.Method);
+                Assert.Equal(paid, p.TotalPayment);
+                Assert.Single(db.Orders);
+            }
         }
 
         [Fact]
-        public async Task UnpaidQrIsCancelledWhenTheTriesRunOut()
+        public void PartPaidQrShowsTheRestThenFullPaymentSavesTheSale()
         {
-            StartStub(0.1);
-            var task = Run(new MetropolSystem(model), 12.5m);
-            WaitForToken();
-            Assert.Equal(GetPaymentResult.Canceled, await Within(task, 15000));
-            Assert.Equal("", model.QrToken);
-            Assert.Equal(0m, model.PayedMetropol);
+            string url = StartStub("3");
+            using var run = new PaymentRun(12.5m);
+            PayToken(url, PayByQr(run), 5);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
+            Assert.Equal("7.5 ₺", run.Ui(() => run.Form.Controls.Find("lblKalan", true)[0].Text));
+
+            PayToken(url, PayByQr(run), 7.5);
+            Assert.Equal(DialogResult.OK, run.Closed());
+            Assert.Equal(12.5m, run.Model.PayedMetropol);
+            AssertSaved(12.5m);
         }
 
         [Fact]
-        public async Task PaymentMadeAsPollingStopsIsStillCaught()
+        public void UnpaidQrIsCancelledWhenTheTriesRunOut()
         {
-            string url = StartStub(3);
-            var system = new MetropolSystem(model);
-            var task = Run(system, 12.5m);
-            string token = WaitForToken();
-            system.CancelSource.Cancel();
-            Assert.True(SpinWait.SpinUntil(() => model.QrToken == "", 10000));
+            StartStub("0.1");
+            using var run = new PaymentRun(12.5m);
+            PayByQr(run);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
+            Assert.Equal("", run.Model.QrToken);
+            Assert.Equal(0m, run.Model.PayedMetropol);
+        }
+
+        [Fact]
+        public void PaymentMadeAsPollingStopsIsStillCaught()
+        {
+            string url = StartStub("3");
+            using var run = new PaymentRun(12.5m);
+            string token = PayByQr(run);
+            run.Ui(() => run.Model.UI_CancelButtonPressed());
+            run.WaitFor(() => run.Model.QrToken == "");
             PayToken(url, token, 12.5);
-            Assert.Equal(GetPaymentResult.FullPayment, await Within(task, 10000));
-            Assert.Equal(12.5m, model.PayedMetropol);
+            Assert.Equal(DialogResult.OK, run.Closed());
+            AssertSaved(12.5m);
         }
 
         [Fact]
-        public async Task ServiceNotRunningShowsTheUnavailableMessage()
+        public void ServiceNotRunningShowsTheUnavailableMessage()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            SetUrls("http://127.0.0.1:" + port);
-            var task = Run(new MetropolSystem(model), 12.5m);
-            Assert.Equal(GetPaymentResult.NotStarted, await Within(task, 15000));
-            Assert.Equal(UIModes.Message, model.CurrentUIMode);
-            Assert.StartsWith("Metropol ödeme sistemi şu anda kullanılamıyor.", model.Message);
+            SetUrls("http://127.0.0.1:" + Procs.FreePort());
+            using var run = new PaymentRun(12.5m);
+            run.Select(PaymentViewModel.PaymentTypes.Metropol);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.Message);
+            Assert.StartsWith("Metropol ödeme sistemi şu anda kullanılamıyor.", run.Model.Message);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
         }
 
         [Fact]
         public async Task InquiryNeedsASaleFirst()
         {
-            StartStub(0.1);
+            StartStub("0.1");
             var client = new MetropolClient();
             Assert.False(await client.QrSalePosInquiry(CancellationToken.None));
             Assert.Null(client.qrSaleInquiryResponse);

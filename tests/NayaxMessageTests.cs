@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using TostOtomatv1.PaymentSystem;
 using Xunit;
@@ -6,7 +8,7 @@ using Xunit;
 namespace TostOtomatv1.Tests
 {
     /// <summary>
-    /// Packets written here as the card reader would send them.
+    /// Packets written here as the card reader would send them, and card payment with no reader.
     /// </summary>
     public class NayaxMessageTests
     {
@@ -96,6 +98,25 @@ namespace TostOtomatv1.Tests
             Assert.Equal("454321", System.Text.Encoding.ASCII.GetString(data["data_card_bin"]));
             Assert.Equal("12 34", Loging.Log.HexDump(data["cc_last_4_digits"]));
             Assert.Equal(1UL, BitConverter.ToUInt64(data["transaction_id"], 0));
+        }
+
+        [Fact]
+        public void CardPaymentWithNoReaderReportsItAndComesBack()
+        {
+            string dir = PaymentTests.OrderOneAyran(false);
+            Properties.Settings.Default["NayaxPort"] = "/dev/nayax-missing";
+            using var run = new PaymentRun(12.5m);
+            var shown = new List<string>();
+            UI.Run(() => run.Model.CreditMessageChanged += (s, e) => shown.Add(run.Model.CreditMessage));
+            run.Select(PaymentViewModel.PaymentTypes.Cashless);
+            Assert.Equal(UIModes.CreditPage, run.Model.CurrentUIMode);
+            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
+
+            Assert.Equal(new[] { "Lütfen bekleyin ve kartınızı TAKMAYIN. Cihaz hazırlanıyor.",
+                "Bağlantı sağlanamadı. Lütfen başka bir ödeme yöntemi seçin veya daha sonra tekrar deneyin." }, run.Ui(() => shown.ToArray()));
+            Assert.Contains("NAYAX ERROR", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "mails")).Single()));
+            using (var db = new tostdbEntities())
+                Assert.Empty(db.Payments);
         }
     }
 }

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace TostOtomatv1.Tests
 {
+    /// <summary>The order screen on the shared UI thread; every test body runs there.</summary>
     public class OrderScreenTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -90,7 +91,7 @@ namespace TostOtomatv1.Tests
         }
 
         [Fact]
-        public void ToastsAndDrinks_PageAddRemoveAndOutOfStock()
+        public void ToastsAndDrinks_PageAddRemoveAndOutOfStock() => UI.Run(() =>
         {
             Stock(1);
             var f = Screen();
@@ -129,10 +130,10 @@ namespace TostOtomatv1.Tests
                 Assert.Equal(0, Scalar("SELECT SUM(ActiveOrderAmount) FROM Products"));
             }
             finally { f.Close(); }
-        }
+        }, 60000);
 
         [Fact]
-        public void Menus_AddAllItemsOrNoneAndRemove()
+        public void Menus_AddAllItemsOrNoneAndRemove() => UI.Run(() =>
         {
             Stock(5);
             var f = Screen();
@@ -163,10 +164,10 @@ namespace TostOtomatv1.Tests
                 Assert.Equal("0 ₺", Text(f, "lblToplamTutar"));
             }
             finally { f.Close(); }
-        }
+        }, 60000);
 
         [Fact]
-        public void CookingOptions_OneRowPerToastAndChoiceChangesTime()
+        public void CookingOptions_OneRowPerToastAndChoiceChangesTime() => UI.Run(() =>
         {
             Stock(5);
             var f = Screen();
@@ -193,10 +194,10 @@ namespace TostOtomatv1.Tests
                 Assert.Equal("4:30", Text(f, "lblTostAdedi"));
             }
             finally { f.Close(); }
-        }
+        }, 60000);
 
         [Fact]
-        public void IdleReset_EmptiesOrderAndClosesOutsideWorkingHours()
+        public void IdleReset_EmptiesOrderAndClosesOutsideWorkingHours() => UI.Run(() =>
         {
             Stock(5);
             TestDb.Sql("UPDATE Settings SET MaxSiparisZamani = 1");
@@ -222,10 +223,10 @@ namespace TostOtomatv1.Tests
                 Assert.True(closed);
             }
             finally { if (!closed) f.Close(); }
-        }
+        }, 60000);
 
         [Fact]
-        public void SettingsEntry_FourTapsAndPasswordOrOneTapInTestMode()
+        public void SettingsEntry_FourTapsAndPasswordOrOneTapInTestMode() => UI.Run(() =>
         {
             var onboards = Process.GetProcessesByName("onboard").Select(p => p.Id).ToList();
             Stock(5);
@@ -261,10 +262,10 @@ namespace TostOtomatv1.Tests
                 f.Close();
                 foreach (var p in Process.GetProcessesByName("onboard").Where(p => !onboards.Contains(p.Id))) p.Kill();
             }
-        }
+        }, 60000);
 
         [Fact]
-        public void Message_ClosesItselfAfterItsSecondsOrWithItsButton()
+        public void Message_ClosesItselfAfterItsSecondsOrWithItsButton() => UI.Run(() =>
         {
             var watch = Stopwatch.StartNew();
             DialogResult r = DialogResult.None;
@@ -275,10 +276,10 @@ namespace TostOtomatv1.Tests
             Answering(() => r = frmMessage.Show("Emin misiniz?", "Soru", MessageBoxButtons.YesNo, 0),
                 x => ((Button)x.Controls["pnlButtons"].Controls.Cast<Control>().First(b => b.Text == "Hayır")).PerformClick());
             Assert.Equal(DialogResult.No, r);
-        }
+        }, 60000);
 
         [Fact]
-        public void StockAndCassetteRules()
+        public void StockAndCassetteRules() => UI.Run(() =>
         {
             Stock(3);
             var f = new frmSiparis2();
@@ -309,6 +310,6 @@ namespace TostOtomatv1.Tests
                 Assert.Equal(9, kasetFor(6));
             }
             finally { f.Dispose(); }
-        }
+        }, 60000);
     }
 }

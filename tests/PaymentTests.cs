@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using TostOtomatv1.PaymentSystem;
 using Xunit;
@@ -10,87 +8,22 @@ namespace TostOtomatv1.Tests
 {
     public class PaymentTests
     {
-        /// <summary>
-        /// A PaymentForm shown with ShowDialog, as frmSiparis2 shows it, on one STA thread with a
-        /// message loop that every test of this class shares.
-        /// </summary>
-        sealed class FormRun
+        /// <summary>A new database with one Ayran (12.5) on order; returns its folder.</summary>
+        internal static string OrderOneAyran(bool testMode)
         {
-            static readonly MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            static readonly MethodInfo onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
-            static readonly Lazy<SynchronizationContext> uiThread = new Lazy<SynchronizationContext>(() =>
-            {
-                SynchronizationContext context = null;
-                var started = new ManualResetEvent(false);
-                var t = new Thread(() =>
-                {
-                    new Control().CreateControl();
-                    context = SynchronizationContext.Current;
-                    started.Set();
-                    Application.Run();
-                });
-                t.IsBackground = true;
-                t.SetApartmentState(ApartmentState.STA);
-                t.Start();
-                started.WaitOne();
-                return context;
-            });
-            public PaymentForm Form;
-            public PaymentViewModel Model;
-            DialogResult result;
-            readonly ManualResetEvent closed = new ManualResetEvent(false);
-
-            public FormRun(decimal amount)
-            {
-                var shown = new ManualResetEvent(false);
-                uiThread.Value.Post(_ =>
-                {
-                    Form = new PaymentForm();
-                    Model = Form.GetPaymentModel();
-                    Model.UI_StartPayment(amount, false);
-                    Form.Shown += (s, e) => shown.Set();
-                    result = Form.ShowDialog();
-                    closed.Set();
-                }, null);
-                Assert.True(shown.WaitOne(15000));
-            }
-
-            public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
-            public void Click(string name) => Form.Invoke((Action)(() => onClick.Invoke(Form.Controls.Find(name, true)[0], new object[] { EventArgs.Empty })));
-            public void Keys(string keys)
-            {
-                foreach (char c in keys)
-                    Form.Invoke((Action)(() => onKeyPress.Invoke(Form, new object[] { new KeyPressEventArgs(c) })));
-            }
-
-            public void WaitFor(Func<bool> cond)
-            {
-                var until = DateTime.Now.AddSeconds(15);
-                while (!Ui(cond) && DateTime.Now < until) Thread.Sleep(50);
-                Assert.True(Ui(cond));
-            }
-
-            public DialogResult Closed()
-            {
-                Assert.True(closed.WaitOne(30000));
-                return result;
-            }
-        }
-
-        static void OrderOneAyran(bool testMode)
-        {
-            TestDb.Fresh();
+            string dir = TestDb.Fresh();
             TestDb.Sql("INSERT INTO Products (Id, DisplayName, Type, Price) VALUES (1, 'Ayran', 0, 12.5)");
             TestDb.Sql("INSERT INTO JobList (ProductID, MenuID, KasetID, UnitID) VALUES (1, 0, 9, 5)");
             TestDb.Sql("UPDATE Settings SET TestMode = @p0", testMode ? 1 : 0);
             clsStatics.GetSettings(false);
+            return dir;
         }
 
         [Fact]
         public void TestPaymentPartThenFullSavesSaleAndOrder()
         {
             OrderOneAyran(true);
-            var run = new FormRun(12.5m);
+            using var run = new PaymentRun(12.5m);
             run.Keys("A987");
             run.WaitFor(() => run.Model.CurrentUIMode == UIModes.CreditPage);
             run.Keys("P250X");
@@ -121,7 +54,7 @@ namespace TostOtomatv1.Tests
         public void TestPaymentCancelKeyThenCancelButtonSaveNothing()
         {
             OrderOneAyran(true);
-            var run = new FormRun(12.5m);
+            using var run = new PaymentRun(12.5m);
             run.Keys("A987");
             run.WaitFor(() => run.Model.CurrentUIMode == UIModes.CreditPage);
             run.Keys("C");
@@ -139,7 +72,7 @@ namespace TostOtomatv1.Tests
         public void TapOnTimeTitleInTestModeSellsForFree()
         {
             OrderOneAyran(true);
-            var run = new FormRun(12.5m);
+            using var run = new PaymentRun(12.5m);
             run.Click("lblTimeTitle");
             Assert.Equal(DialogResult.OK, run.Closed());
             using (var db = new tostdbEntities())
@@ -157,7 +90,7 @@ namespace TostOtomatv1.Tests
         {
             OrderOneAyran(false);
             string[] settings = { "CashEnabled", "NayaxEnabled", "MetropolEnabled" };
-            var run = new FormRun(12.5m);
+            using var run = new PaymentRun(12.5m);
             try
             {
                 foreach (string s in settings) Properties.Settings.Default[s] = false;
@@ -181,7 +114,7 @@ namespace TostOtomatv1.Tests
         public void TimeUpCancelsThePaymentThenClosesTheForm()
         {
             OrderOneAyran(true);
-            var run = new FormRun(12.5m);
+            using var run = new PaymentRun(12.5m);
             Assert.Equal("01:00", run.Ui(() => run.Model.TimeLeft));
             run.Keys("A987");
             run.WaitFor(() => run.Model.CurrentUIMode == UIModes.CreditPage);
@@ -191,17 +124,6 @@ namespace TostOtomatv1.Tests
             Assert.Equal(DialogResult.Cancel, run.Closed());
             using (var db = new tostdbEntities())
                 Assert.Empty(db.Payments);
-        }
-
-        [Fact]
-        public void CancelGivesBackTheCashPaidSoFar()
-        {
-            OrderOneAyran(false);
-            var run = new FormRun(12.5m);
-            run.Ui(() => run.Model.PayedCoin = 2m);
-            run.Click("btnCancel");
-            Assert.Equal(DialogResult.Cancel, run.Closed());
-            Assert.Equal(2m, run.Model.RefundAmount);
         }
 
         [Fact]

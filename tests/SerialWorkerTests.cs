@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
@@ -16,38 +14,14 @@ namespace TostOtomatv1.Tests
     /// </summary>
     public class SerialWorkerTests : IDisposable
     {
-        readonly List<Process> procs = new List<Process>();
-        readonly string programEnd, unitEnd;
+        readonly Procs procs = new Procs();
+        readonly string unitEnd;
 
-        public SerialWorkerTests()
-        {
-            string dir = TestDb.Fresh();
-            programEnd = Path.Combine(dir, "units-program");
-            unitEnd = Path.Combine(dir, "units-unit");
-            Run("socat", $"pty,raw,echo=0,link={programEnd} pty,raw,echo=0,link={unitEnd}");
-            WaitFor(() => File.Exists(programEnd) && File.Exists(unitEnd));
-            TestDb.Sql("UPDATE Settings SET UnitsPort = @p0", programEnd);
-            clsStatics.serial_Worker = new serial_worker();
-        }
+        public SerialWorkerTests() { unitEnd = procs.Units(TestDb.Fresh()); }
 
-        public void Dispose()
-        {
-            clsStatics.serial_Worker.Stop();
-            foreach (Process p in procs)
-            {
-                try { p.Kill(); p.WaitForExit(2000); } catch (Exception) { }
-            }
-        }
+        public void Dispose() { procs.Dispose(); }
 
-        void Run(string file, string args)
-        {
-            procs.Add(Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false }));
-        }
-
-        void StartSimulator(params string[] units)
-        {
-            Run("python3", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "unitsim.py") + " " + unitEnd + " " + string.Join(" ", units));
-        }
+        void StartSimulator(params string[] units) { procs.Simulate(unitEnd, string.Join(" ", units)); }
 
         static void WaitFor(Func<bool> done, int ms = 10000)
         {

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net.Http;
@@ -13,16 +12,12 @@ namespace TostOtomatv1.Tests
 {
     public class VendingServiceTests
     {
-        static Process StartVending(int port)
+        static int StartVending(Procs procs)
         {
+            int port = Procs.FreePort();
             Properties.Settings.Default["ServiceUrl"] = "http://127.0.0.1:" + port + "/api/Rofoods";
-            return MailTests.StartServer("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VendingService.exe") + "\" " + port, port);
-        }
-
-        static void Stop(Process p)
-        {
-            p.Kill();
-            p.WaitForExit(5000);
+            procs.Server("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VendingService.exe") + "\" " + port, port);
+            return port;
         }
 
         [Fact]
@@ -32,10 +27,9 @@ namespace TostOtomatv1.Tests
             Assert.NotEqual(Crypto.Encrypt("{\"a\":1}", "Object1"), Crypto.Encrypt("{\"a\":1}", "Object2"));
             Assert.Equal("{\"a\":1}", Crypto.Decrypt(Crypto.Encrypt("{\"a\":1}", "Object1"), "Object1"));
 
-            int port = MailTests.FreePort();
-            Process vending = StartVending(port);
-            try
+            using (var procs = new Procs())
             {
+                int port = StartVending(procs);
                 var roFoods = new clsRoFoods();
                 RofoodsApiParams t = await roFoods.CreateTransaction(new RofoodsApiParams { Prilaza = "P1", Amount = 12.5 }, 5);
                 Assert.Equal(12.5, t.Amount);
@@ -48,27 +42,19 @@ namespace TostOtomatv1.Tests
                     await http.GetStringAsync("http://127.0.0.1:" + port + "/pay?token=" + t.Token);
                 Assert.Equal(1, (await roFoods.CheckTransaction(new RofoodsApiParams { Token = t.Token }, 5)).Status);
             }
-            finally
-            {
-                Stop(vending);
-            }
         }
 
         [Fact]
         public async Task ErrorAnswerWrongAddressAndNoServiceGiveNull()
         {
-            int port = MailTests.FreePort();
-            Process vending = StartVending(port);
             var roFoods = new clsRoFoods();
-            try
+            int port;
+            using (var procs = new Procs())
             {
+                port = StartVending(procs);
                 Assert.Null(await roFoods.CheckTransaction(new RofoodsApiParams { Token = "nosuchtoken" }, 5));
                 Properties.Settings.Default["ServiceUrl"] = "http://127.0.0.1:" + port + "/api/Other";
                 Assert.Null(await roFoods.CreateTransaction(new RofoodsApiParams { Amount = 1 }, 5));
-            }
-            finally
-            {
-                Stop(vending);
             }
             Properties.Settings.Default["ServiceUrl"] = "http://127.0.0.1:" + port + "/api/Rofoods";
             Assert.Null(await roFoods.CreateTransaction(new RofoodsApiParams { Amount = 1 }, 5));
