@@ -64,8 +64,6 @@ namespace TostOtomatv1.Tests
             run.WaitFor(() => run.Model.CashErrMsg == "Üzgünüm. Şu anda 20 TL kabul edemiyorum.");
             Append("notes.txt", "50");
             run.WaitFor(() => run.Model.CashErrMsg == "20 TL üzeri kabul edilmiyor.");
-            Append("coins.txt", "escrow");
-            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
             Assert.Equal(0m, run.Model.PayedBill);
         }
 

@@ -51,6 +51,8 @@ namespace TostOtomatv1.Tests
     public static class UI
     {
         static readonly SynchronizationContext context = Start();
+        // A call that timed out, until it ends: later calls fail at once instead of waiting too.
+        static ManualResetEventSlim blocked;
 
         static SynchronizationContext Start()
         {
@@ -75,6 +77,7 @@ namespace TostOtomatv1.Tests
         /// <summary>Runs f on the UI thread and waits at most ms for it; its exception is rethrown here.</summary>
         public static T Run<T>(Func<T> f, int ms = 30000)
         {
+            if (blocked != null && !blocked.IsSet) throw new TimeoutException("UI thread blocked by an earlier test");
             T result = default(T);
             ExceptionDispatchInfo error = null;
             var done = new ManualResetEventSlim();
@@ -84,7 +87,11 @@ namespace TostOtomatv1.Tests
                 catch (Exception ex) { error = ExceptionDispatchInfo.Capture(ex); }
                 finally { done.Set(); }
             });
-            if (!done.Wait(ms)) throw new TimeoutException("UI thread still busy after " + ms + " ms");
+            if (!done.Wait(ms))
+            {
+                blocked = done;
+                throw new TimeoutException("UI thread still busy after " + ms + " ms");
+            }
             error?.Throw();
             return result;
         }
