@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using TostOtomatv1.NV9USB;
 using TostOtomatv1.PaymentSystem;
@@ -95,12 +96,12 @@ namespace TostOtomatv1.Tests
         }
 
         [Fact]
-        public void RefundBeyondTubesIsReportedIncomplete()
+        public async Task RefundBeyondTubesIsReportedIncomplete()
         {
             File.WriteAllText(Path.Combine(Dir, "tubes.txt"), "1 2\n");
             var model = UI.Run(() => new PaymentForm().GetPaymentModel());
             var refund = UI.Run(() => new CashSystem(model).MakeRefund(5m, null));
-            Assert.True(refund.Wait(20000));
+            Assert.Same(refund, await Task.WhenAny(refund, Task.Delay(20000)));
             UI.Run(() => model.UIForm.Dispose());
             Assert.Equal(5m, model.RefundAmount);
             Assert.Equal(2m, model.DispensedRefund);
