@@ -1,8 +1,5 @@
 using System;
-using System.Data.SQLite;
-using System.IO;
 using System.Windows.Forms;
-using TostOtomatv1.Loging;
 
 namespace TostOtomatv1
 {

@@ -730,7 +730,7 @@ namespace TostOtomatv1
                     }
                 }
             }
-            if (e.button_type == button_types.RESET || e.button_type == button_types.MINUS)
+            if (e.button_type == button_types.RESET)
             {
                 RemoveMenuFromActiveOrder(menu_id);
             }

@@ -2,7 +2,7 @@
 # Starts the program on this machine with the stand-ins it needs: the serving units' simulator on a
 # socat pty pair (with the modem-line library preloaded), the SMTP server, the Metropol QR sale
 # service and the vending service stand-ins. The settings that name those servers are pointed at
-# 127.0.0.1 in the built program's config; the shipped App.config keeps its own values.
+# 127.0.0.1 in the built program's config.
 # Without a DISPLAY it runs itself under xvfb-run. Everything it started ends with the program.
 set -euo pipefail
 if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a -s "-screen 0 1280x800x24" "$0" "$@"; fi

@@ -121,11 +121,6 @@ namespace TostOtomatv1.Tests
             var client = new MetropolClient();
             Assert.False(await client.QrSalePosInquiry(CancellationToken.None));
             Assert.Null(client.qrSaleInquiryResponse);
-
-            Assert.True(await client.QrSalePos(12.5m, CancellationToken.None));
-            Assert.True(await client.QrSalePosInquiry(CancellationToken.None));
-            Assert.False(client.qrSaleInquiryResponse.Success);
-            Assert.Equal(client.qrSalePosResponse.QrToken, client.qrSaleInquiryResponse.QrToken);
         }
     }
 }

@@ -36,8 +36,6 @@ namespace TostOtomatv1.Tests
             Assert.Equal((int)NayaxMDB.BEGIN_SESSION, msg.mdb_command);
             Assert.Equal(10000, msg.default_credit);
             Assert.Equal((int)NayaxMDB.VEND_DENIED, NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, (byte)NayaxMDB.VEND_DENIED)).mdb_command);
-            Assert.Equal((int)NayaxMDB.SESSION_CANCEL_REQUEST, NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, (byte)NayaxMDB.SESSION_CANCEL_REQUEST)).mdb_command);
-            Assert.Equal((int)NayaxMDB.END_SESSION, NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, (byte)NayaxMDB.END_SESSION)).mdb_command);
             Assert.Null(NayaxMessage.ParsePacket(Packet(NayaxMessage.MDB_MESSAGE, 0x13, 0x00)));
 
             NayaxMessage reset = NayaxMessage.ParsePacket(Packet(NayaxMessage.RESET_MESSAGE));

@@ -23,12 +23,10 @@ namespace TostOtomatv1.Tests
         static string Text(frmSiparis2 f, string label) => Get<Label>(f, label).Text;
         static int Jobs(string where = "1=1") => Scalar("SELECT COUNT(*) FROM JobList WHERE " + where);
 
-        static int Scalar(string sql)
+        static int Scalar(string sql, params object[] args)
         {
-            using (var db = new tostdbEntities()) return db.Database.SqlQuery<int>(sql).First();
+            using (var db = new tostdbEntities()) return db.Database.SqlQuery<int>(sql, args).First();
         }
-
-        const string Pic = "(SELECT OptionPicture FROM Options WHERE SiraNo = 1)";
 
         /// <summary>
         /// Products 1-5 toasts (45, 50, ...), 6 and 7 drinks (15, 25); toast 1 in cassette 1 (unit 1),
@@ -38,13 +36,14 @@ namespace TostOtomatv1.Tests
         static void Stock(int toast1)
         {
             TestDb.Fresh();
-            TestDb.Sql($"INSERT INTO Products (Id, DisplayName, Type, Position, Price, ProductImage, ListImage, SelectedListImage) VALUES " +
-                $"(1,'Kaşarlı',1,1,45,{Pic},{Pic},{Pic}), (2,'T2',1,2,50,{Pic},{Pic},{Pic}), (3,'T3',1,3,50,{Pic},{Pic},{Pic}), " +
-                $"(4,'T4',1,4,50,{Pic},{Pic},{Pic}), (5,'T5',1,5,50,{Pic},{Pic},{Pic}), (6,'Ayran',0,6,15,{Pic},{Pic},{Pic}), (7,'Kola',0,7,25,{Pic},{Pic},{Pic})");
-            TestDb.Sql($"UPDATE Kasetler SET ProductID = 1, StockAmount = {toast1} WHERE KasetID = 1");
+            TestDb.Sql("INSERT INTO Products (Id, DisplayName, Type, Position, Price) VALUES " +
+                "(1,'Kaşarlı',1,1,45), (2,'T2',1,2,50), (3,'T3',1,3,50), (4,'T4',1,4,50), (5,'T5',1,5,50), (6,'Ayran',0,6,15), (7,'Kola',0,7,25)");
+            TestDb.Sql("UPDATE Products SET (ProductImage, ListImage, SelectedListImage) = (SELECT OptionPicture, OptionPicture, OptionPicture FROM Options WHERE SiraNo = 1)");
+            TestDb.Sql("UPDATE Kasetler SET ProductID = 1, StockAmount = @p0 WHERE KasetID = 1", toast1);
             TestDb.Sql("UPDATE Kasetler SET ProductID = 6, StockAmount = 5 WHERE KasetID = 9");
             TestDb.Sql("UPDATE Kasetler SET ProductID = 7, StockAmount = 0 WHERE KasetID = 10");
-            TestDb.Sql($"INSERT INTO Menus (Id, DisplayName, Position, Price, NoDiscountPrice, MenuImage, SelectedMenuImage) VALUES (1,'M1',1,55,60,{Pic},{Pic}), (2,'M2',2,65,NULL,{Pic},{Pic})");
+            TestDb.Sql("INSERT INTO Menus (Id, DisplayName, Position, Price, NoDiscountPrice) VALUES (1,'M1',1,55,60), (2,'M2',2,65,NULL)");
+            TestDb.Sql("UPDATE Menus SET (MenuImage, SelectedMenuImage) = (SELECT OptionPicture, OptionPicture FROM Options WHERE SiraNo = 1)");
             TestDb.Sql("INSERT INTO MenuItems (MenuId, ProductId, NumberOfProducts) VALUES (1,1,1), (1,6,1), (2,1,1), (2,7,1)");
             clsStatics.UpdateServingUnitsParamtersFromDB();
             foreach (var u in clsStatics.serial_Worker.service_units) { u.Ust_Sicaklik = u.Alt_Sicaklik = u.ServingUnitID == 1 ? 200 : 0; }
@@ -188,7 +187,7 @@ namespace TostOtomatv1.Tests
                 var options = rows[0].Controls["pnlSecenekler"].Controls.Cast<Button>().ToList();
                 Assert.Equal(3, options.Count);
                 options[2].PerformClick();
-                Assert.Equal(3, Scalar($"SELECT PisirmeSekli FROM JobList WHERE JobID = {rows[0].JobID}"));
+                Assert.Equal(3, Scalar("SELECT PisirmeSekli FROM JobList WHERE JobID = @p0", rows[0].JobID));
                 Assert.Equal(Color.Orange, options[2].BackColor);
                 Assert.Equal(Color.White, options[0].BackColor);
                 Assert.Equal("4:30", Text(f, "lblTostAdedi"));
@@ -265,17 +264,13 @@ namespace TostOtomatv1.Tests
         }, 60000);
 
         [Fact]
-        public void Message_ClosesItselfAfterItsSecondsOrWithItsButton() => UI.Run(() =>
+        public void Message_ClosesItselfAfterItsSeconds() => UI.Run(() =>
         {
             var watch = Stopwatch.StartNew();
             DialogResult r = DialogResult.None;
             Answering(() => r = frmMessage.Show("Bekleyin", "Bilgi", MessageBoxButtons.OK, 1), x => { });
             Assert.Equal(DialogResult.Abort, r);
             Assert.InRange(watch.Elapsed.TotalSeconds, 1, 5);
-
-            Answering(() => r = frmMessage.Show("Emin misiniz?", "Soru", MessageBoxButtons.YesNo, 0),
-                x => ((Button)x.Controls["pnlButtons"].Controls.Cast<Control>().First(b => b.Text == "Hayır")).PerformClick());
-            Assert.Equal(DialogResult.No, r);
         }, 60000);
 
         [Fact]

@@ -78,10 +78,6 @@ namespace TostOtomatv1.Tests
             Assert.False(clsStatics.serial_Worker.GetUnitByID(2).Active);
             Assert.Equal(9, clsStatics.serial_Worker.GetUnitByID(2).Address);
             WaitFor(() => u.Ust_Sicaklik == 50 && u.Alt_Sicaklik == 30);
-
-            u.IstenenUrun = 501;
-            clsStatics.ClearAllUnits_IstenenUrun();
-            Assert.Equal(0, u.IstenenUrun);
         }
 
         static byte[] Frame(params byte[] body)

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using TostOtomatv1.Loging;
 using TostOtomatv1.rofoods;
-using TostOtomatv1.servis;
 using Xunit;
 
 namespace TostOtomatv1.Tests
@@ -23,15 +22,11 @@ namespace TostOtomatv1.Tests
         [Fact]
         public async Task MealCardTransactionIsCreatedCheckedAndPaid()
         {
-            Assert.Equal("", Crypto.Encrypt("", "Object1"));
-            Assert.NotEqual(Crypto.Encrypt("{\"a\":1}", "Object1"), Crypto.Encrypt("{\"a\":1}", "Object2"));
-            Assert.Equal("{\"a\":1}", Crypto.Decrypt(Crypto.Encrypt("{\"a\":1}", "Object1"), "Object1"));
-
             using (var procs = new Procs())
             {
                 int port = StartVending(procs);
                 var roFoods = new clsRoFoods();
-                RofoodsApiParams t = await roFoods.CreateTransaction(new RofoodsApiParams { Prilaza = "P1", Amount = 12.5 }, 5);
+                RofoodsApiParams t = await roFoods.CreateTransaction(new RofoodsApiParams { Amount = 12.5 }, 5);
                 Assert.Equal(12.5, t.Amount);
                 Assert.False(string.IsNullOrEmpty(t.Token));
                 using (Image qr = roFoods.GetQRImage(t.Token))

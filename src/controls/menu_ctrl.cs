@@ -52,7 +52,7 @@ namespace TostOtomatv1.controls
 
         /// <summary>
         /// The order holds a menu once (frmSiparis2 sets its amount to 1), so plus works only while
-        /// it is not in the order.
+        /// it is not in the order, and minus empties it.
         /// </summary>
         private void btnPlus_Click(object sender, EventArgs e)
         {
@@ -61,7 +61,7 @@ namespace TostOtomatv1.controls
 
         private void btnMinus_Click(object sender, EventArgs e)
         {
-            if (Adet > 0) { AdetDegistir(button_types.MINUS, Adet - 1); }
+            if (Adet > 0) { AdetDegistir(button_types.RESET, 0); }
         }
 
         private void menu_ctrl_Click(object sender, EventArgs e)
