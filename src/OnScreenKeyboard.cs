@@ -1,44 +1,43 @@
 using System;
 using System.Diagnostics;
-using System.Linq;
 
 namespace TostOtomatv1
 {
     /// <summary>
-    /// The on-screen keyboard: Windows' osk.exe, Debian's onboard elsewhere.
+    /// The on-screen keyboard: Windows' osk.exe, Debian's onboard elsewhere. The keyboard is the
+    /// process this class started (onboard runs as python3, so it can't be found by name).
     /// </summary>
     public static class OnScreenKeyboard
     {
+        private static Process keyboard;
+
         private static string ProgramName
         {
             get { return Environment.OSVersion.Platform == PlatformID.Win32NT ? "osk" : "onboard"; }
         }
 
-        private static Process[] Running()
+        private static bool Showing()
         {
-            return Process.GetProcessesByName(ProgramName);
+            return keyboard != null && !keyboard.HasExited;
         }
 
         public static void Show()
         {
-            if (Running().Length == 0)
+            if (!Showing())
             {
-                Process.Start(ProgramName);
+                keyboard = Process.Start(ProgramName);
             }
         }
 
         public static void ToggleVisibility()
         {
-            Process[] running = Running();
-            if (running.Length == 0)
+            if (!Showing())
             {
-                Process.Start(ProgramName);
+                keyboard = Process.Start(ProgramName);
                 return;
             }
-            foreach (Process p in running)
-            {
-                p.Kill();
-            }
+            keyboard.Kill();
+            keyboard = null;
         }
     }
 }

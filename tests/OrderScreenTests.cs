@@ -227,7 +227,7 @@ namespace TostOtomatv1.Tests
         [Fact]
         public void SettingsEntry_FourTapsAndPasswordOrOneTapInTestMode() => UI.Run(() =>
         {
-            var onboards = Process.GetProcessesByName("onboard").Select(p => p.Id).ToList();
+            var onboards = Procs.Keyboards();
             Stock(5);
             var f = Screen();
             try
@@ -259,7 +259,7 @@ namespace TostOtomatv1.Tests
             finally
             {
                 f.Close();
-                foreach (var p in Process.GetProcessesByName("onboard").Where(p => !onboards.Contains(p.Id))) p.Kill();
+                foreach (int id in Procs.Keyboards().Except(onboards)) Process.GetProcessById(id).Kill();
             }
         }, 60000);
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -181,6 +182,14 @@ namespace TostOtomatv1.Tests
             l.Stop();
             return port;
         }
+
+        /// <summary>The running on-screen keyboards (onboard runs as python3, so not by name).</summary>
+        public static int[] Keyboards() =>
+            Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(d => d.All(char.IsDigit)).Where(d =>
+            {
+                try { return File.ReadAllText("/proc/" + d + "/cmdline").Contains("/usr/bin/onboard"); }
+                catch (Exception) { return false; }
+            }).Select(int.Parse).ToArray();
 
         public Process Start(string file, string args)
         {
