@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using TostOtomatv1.controls;
 using TostOtomatv1.hw_layer;
 using TostOtomatv1.Loging;
 using TostOtomatv1.PaymentSystem;
