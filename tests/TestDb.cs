@@ -51,12 +51,21 @@ namespace TostOtomatv1.Tests
     /// </summary>
     public static class UI
     {
-        static readonly SynchronizationContext context = Start();
+        // Started on first use, not while the type is being initialized.
+        static readonly Lazy<SynchronizationContext> context = new Lazy<SynchronizationContext>(Start);
         // A call that timed out, until it ends: later calls fail at once instead of waiting too.
         static ManualResetEventSlim blocked;
 
+        [System.Runtime.InteropServices.DllImport("libX11.so.6")]
+        static extern IntPtr XOpenDisplay(IntPtr name);
+
         static SynchronizationContext Start()
         {
+            // Mono's WinForms opens the display, closes it and opens it again. An Xvfb with no other
+            // client resets when the first closes and refuses the second, and WinForms does not try
+            // again. A connection opened first and held for the whole run keeps it from resetting.
+            var until = DateTime.Now.AddSeconds(30);
+            while (XOpenDisplay(IntPtr.Zero) == IntPtr.Zero && DateTime.Now < until) Thread.Sleep(100);
             SynchronizationContext ctx = null;
             var ready = new ManualResetEventSlim();
             var t = new Thread(() =>
@@ -68,12 +77,12 @@ namespace TostOtomatv1.Tests
             }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
-            if (!ready.Wait(10000)) throw new TimeoutException("UI thread did not start");
+            if (!ready.Wait(30000)) throw new TimeoutException("UI thread did not start");
             return ctx;
         }
 
         /// <summary>Runs a on the UI thread without waiting.</summary>
-        public static void Post(Action a) => context.Post(_ => a(), null);
+        public static void Post(Action a) => context.Value.Post(_ => a(), null);
 
         /// <summary>Runs f on the UI thread and waits at most ms for it; its exception is rethrown here.</summary>
         public static T Run<T>(Func<T> f, int ms = 30000)
