@@ -137,9 +137,15 @@ namespace TostOtomatv1.Tests
         {
             var f = FromSettings<NayaxTest>("btnNayaxTest");
             string log = Path.Combine(Log.LogDir, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
-            int before = File.Exists(log) ? File.ReadAllText(log).Length : 0;
+            // Mono refuses an append while a reader shares less than ReadWrite, and Log drops the line.
+            Func<string> text = () =>
+            {
+                if (!File.Exists(log)) return "";
+                using (var r = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd();
+            };
+            int before = text().Length;
             Click(f, "button1");
-            UI.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Substring(before).Contains("ERROR OpenComPort : "));
+            UI.WaitFor(() => text().Substring(before).Contains("ERROR OpenComPort : "));
             Assert.True(UI.Run(() => f.Visible));
             Assert.Equal("", UI.Run(() => Text(f, "richTextBox1")));
         }
