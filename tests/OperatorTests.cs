@@ -1,11 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using TostOtomatv1.hw_layer;
-using TostOtomatv1.Loging;
 using TostOtomatv1.PaymentSystem;
 using Xunit;
 
@@ -136,16 +134,9 @@ namespace TostOtomatv1.Tests
         public void NayaxTest_WithNoReaderTheFailureIsLoggedAndTheFormGoesOn()
         {
             var f = FromSettings<NayaxTest>("btnNayaxTest");
-            string log = Path.Combine(Log.LogDir, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
-            // Mono refuses an append while a reader shares less than ReadWrite, and Log drops the line.
-            Func<string> text = () =>
-            {
-                if (!File.Exists(log)) return "";
-                using (var r = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd();
-            };
-            int before = text().Length;
+            int before = TestDb.LogText().Length;
             Click(f, "button1");
-            UI.WaitFor(() => text().Substring(before).Contains("ERROR OpenComPort : "));
+            UI.WaitFor(() => TestDb.LogText().Substring(before).Contains("ERROR OpenComPort : "));
             Assert.True(UI.Run(() => f.Visible));
             Assert.Equal("", UI.Run(() => Text(f, "richTextBox1")));
         }

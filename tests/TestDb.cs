@@ -11,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using TostOtomatv1;
 using TostOtomatv1.hw_layer;
+using TostOtomatv1.Loging;
 using TostOtomatv1.PaymentSystem;
 using Xunit;
 
@@ -33,6 +34,17 @@ namespace TostOtomatv1.Tests
             tostdbEntities.CreateDatabaseIfMissing();
             clsStatics.GetSettings(false);
             return dir;
+        }
+
+        /// <summary>
+        /// Today's program log, "" before it exists. It is read sharing ReadWrite: Mono refuses an
+        /// append while a reader shares less, and Log drops the line.
+        /// </summary>
+        public static string LogText()
+        {
+            string log = Path.Combine(Log.LogDir, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+            if (!File.Exists(log)) return "";
+            using (var r = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd();
         }
 
         public static void Sql(string sql, params object[] args)

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using TostOtomatv1.Loging;
 using TostOtomatv1.rofoods;
 using Xunit;
 
@@ -53,7 +52,7 @@ namespace TostOtomatv1.Tests
             }
             Properties.Settings.Default["ServiceUrl"] = "http://127.0.0.1:" + port + "/api/Rofoods";
             Assert.Null(await roFoods.CreateTransaction(new RofoodsApiParams { Amount = 1 }, 5));
-            string log = File.ReadAllText(Path.Combine(Log.LogDir, DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
+            string log = TestDb.LogText();
             Assert.Contains("RofoodsCheckTransaction : Unknown token nosuchtoken", log);
             Assert.Contains("RofoodsCreateTransaction : No connection to servis.", log);
         }
