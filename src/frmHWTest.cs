@@ -47,10 +47,10 @@ namespace TostOtomatv1
                     {
                         lblConnectionStatus.Text = "Connection OK.";
                         // The setpoint boxes are pushed to the unit on every tick while the
-                        // connection is live. Text that is not a number in the UInt16 range
-                        // throws, and the rest of this refresh is skipped.
-                        unit1.UstSicaklik_Set = Convert.ToUInt16(txtUstTempSet.Text);
-                        unit1.AltSicaklik_Set = Convert.ToUInt16(txtAltTempSet.Text);
+                        // connection is live. Text that is not a number in the UInt16 range is
+                        // not pushed, and the readings below are still refreshed.
+                        if (UInt16.TryParse(txtUstTempSet.Text, out ushort ust)) unit1.UstSicaklik_Set = ust;
+                        if (UInt16.TryParse(txtAltTempSet.Text, out ushort alt)) unit1.AltSicaklik_Set = alt;
 
                         lblAltTemp.Text = unit1.Alt_Sicaklik.ToString();
                         lblUstTemp.Text = unit1.Ust_Sicaklik.ToString();
@@ -133,7 +133,7 @@ namespace TostOtomatv1
             {
                 System.Threading.Thread.Sleep(1);
                 // DoEvents keeps the timer and painting alive during the wait, so RefreshData can
-                // run inside this loop and button clicks can start a nested command.
+                // run inside this loop. Button clicks run too, and DoCommand ignores them.
                 System.Windows.Forms.Application.DoEvents();
                 prg_ret = unit1.Prg_Status;
                 if (rst)
@@ -150,19 +150,34 @@ namespace TostOtomatv1
             return 0;
         }
         /// <summary>
+        /// Set while a command runs, so a click during its wait starts no second command.
+        /// </summary>
+        bool commandRunning;
+
+        /// <summary>
         /// Order matters: wait for the unit to report idle, publish the command, wait for a result
         /// code, then clear the command back to 0. The first wait is always 5 seconds whatever
-        /// timeout is passed in.
+        /// timeout is passed in. While a command runs, another returns 0 at once.
         /// </summary>
         int DoCommand(ushort komut, int timeout = 5)
         {
-            WaitPrgStatus(true, 5);
-            unit1.IstenenUrun = komut;
-            RefreshData();
-            int ret = WaitPrgStatus(false, timeout);
-            unit1.IstenenUrun = 0;
-            RefreshData();
-            return ret;
+            if (commandRunning)
+                return 0;
+            commandRunning = true;
+            try
+            {
+                WaitPrgStatus(true, 5);
+                unit1.IstenenUrun = komut;
+                RefreshData();
+                int ret = WaitPrgStatus(false, timeout);
+                unit1.IstenenUrun = 0;
+                RefreshData();
+                return ret;
+            }
+            finally
+            {
+                commandRunning = false;
+            }
         }
         #endregion
 
@@ -170,13 +185,15 @@ namespace TostOtomatv1
 
         private void btnIticiIleri_Click(object sender, EventArgs e)
         {
-            unit1.IticiPos1_Step = Convert.ToUInt32(txtIticiPulse.Text);
+            if (!UInt32.TryParse(txtIticiPulse.Text, out uint step)) return;
+            unit1.IticiPos1_Step = step;
             DoCommand(101, 5);
         }
 
         private void btnIticiGeri_Click(object sender, EventArgs e)
         {
-            unit1.IticiPos1_Step = Convert.ToUInt32(txtIticiPulse.Text);
+            if (!UInt32.TryParse(txtIticiPulse.Text, out uint step)) return;
+            unit1.IticiPos1_Step = step;
             DoCommand(102, 5);
         }
 
@@ -187,13 +204,15 @@ namespace TostOtomatv1
 
         private void btnAsansorYukari_Click(object sender, EventArgs e)
         {
-            unit1.AsansorPos1_Step = Convert.ToUInt32(txtAsansorPulse.Text);
+            if (!UInt32.TryParse(txtAsansorPulse.Text, out uint step)) return;
+            unit1.AsansorPos1_Step = step;
             DoCommand(201, 5);
         }
 
         private void btnAsansorAsagi_Click(object sender, EventArgs e)
         {
-            unit1.AsansorPos1_Step = Convert.ToUInt32(txtAsansorPulse.Text);
+            if (!UInt32.TryParse(txtAsansorPulse.Text, out uint step)) return;
+            unit1.AsansorPos1_Step = step;
             DoCommand(202, 5);
         }
 
@@ -215,7 +234,8 @@ namespace TostOtomatv1
         /// <summary>
         /// Labels are looked up by the name "lblBos" followed by the number, so no is expected to
         /// be 1 to 4. The label shows "---" until a result arrives, and result codes 1000 and 1001
-        /// map to DOLU and BOS. Any other code, including 0 on timeout, leaves "---" in place.
+        /// map to DOLU and BOS. Any other code, including 0 on timeout, shows "---" again, as the
+        /// refreshes during the command overwrite it.
         /// </summary>
         private void CheckBosSensor(int no)
         {
@@ -225,8 +245,10 @@ namespace TostOtomatv1
             int ret = DoCommand((ushort)(800 + no), 5);
             if (ret == 1000)
                 Controls["lblBos" + no.ToString()].Text = "DOLU";
-            if (ret == 1001)
+            else if (ret == 1001)
                 Controls["lblBos" + no.ToString()].Text = "BOS";
+            else
+                Controls["lblBos" + no.ToString()].Text = "---";
         }
 
         private void btnChkSensor1_Click(object sender, EventArgs e)
@@ -257,16 +279,18 @@ namespace TostOtomatv1
         private void btnTostYap1_Click(object sender, EventArgs e)
         {
             SetDefaults();
-            // The cooking time must parse as UInt16 before the command is sent. The 120-second
-            // wait covers the whole cook cycle.
-            unit1.TostPisirmeSuresi=Convert.ToUInt16(txtPisirmeSuresi.Text);
+            // The cooking time must parse as UInt16, or no command is sent. The 120-second wait
+            // covers the whole cook cycle.
+            if (!UInt16.TryParse(txtPisirmeSuresi.Text, out ushort sure)) return;
+            unit1.TostPisirmeSuresi = sure;
             DoCommand(501, 120);
         }
 
         private void btnTostYap2_Click(object sender, EventArgs e)
         {
             SetDefaults();
-            unit1.TostPisirmeSuresi = Convert.ToUInt16(txtPisirmeSuresi.Text);
+            if (!UInt16.TryParse(txtPisirmeSuresi.Text, out ushort sure)) return;
+            unit1.TostPisirmeSuresi = sure;
             DoCommand(502, 120);
         }
 

@@ -118,9 +118,10 @@ namespace TostOtomatv1
             OnScreenKeyboard.Show();
 
             DialogResult res = frm.ShowDialog();
-            // This is read after ShowDialog returns, because the form is hidden, not disposed. The
-            // typed text is also returned on Abort.
+            // ShowDialog only hides the form, so the text is read before it is disposed. The typed
+            // text is also returned on Abort.
             input = frm.Input;
+            frm.Dispose();
 
             return res;
         }

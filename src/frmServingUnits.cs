@@ -106,6 +106,7 @@ namespace TostOtomatv1
             frmHWTest frmTest = new frmHWTest();
             frmTest.InitHWTest(servingUnit.UnitId);
             frmTest.ShowDialog();
+            frmTest.Dispose();
         }
     }
 }

@@ -19,24 +19,28 @@ namespace TostOtomatv1
         {
             frmServingUnits f = new frmServingUnits();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnKasetDolum_Click(object sender, EventArgs e)
         {
             frmKasetDolum f = new frmKasetDolum();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnServiceUnits_Click(object sender, EventArgs e)
         {
             frmServiceUnits f = new frmServiceUnits();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnNayaxTest_Click(object sender, EventArgs e)
         {
             NayaxTest f = new NayaxTest();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

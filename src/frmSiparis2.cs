@@ -587,14 +587,18 @@ namespace TostOtomatv1
             {
                 Log.Info("frmSiparis2", "TestModd'an ayarlara parolasız geçiş.");
             }
+            // The idle reset is held while the settings are open, as during a payment.
+            tmrBackProcess.Stop();
             frmSettings f = new frmSettings();
             f.ShowDialog();
+            f.Dispose();
             // Settings may have changed units, stock or products, so unit parameters and every
             // page are reloaded before returning to the toast and drink view.
             clsStatics.UpdateServingUnitsParamtersFromDB();
             ReloadPages();
             displayMode = DisplayMode.TostVeIcecek;
             PageChanged();
+            tmrBackProcess.Start();
         }
 
         private void CheckForTestMode()
@@ -933,6 +937,7 @@ namespace TostOtomatv1
             {
                 pctOdemeYap.Visible = false;
                 lblSeciniz.Visible = true;
+                pictureBox6.Visible = false;
             }
         }
 
@@ -1031,8 +1036,10 @@ namespace TostOtomatv1
                         Log.Info("frmSiparis2", "Teslimat basliyor.");
                         frmTeslimat f2 = new frmTeslimat();
                         f2.ShowDialog();
+                        f2.Dispose();
                         Log.Info("frmSiparis2", "Teslimat bitti.");
                     }
+                    f.Dispose();
 
                     // The order is cleared whether or not payment succeeded, so a cancelled
                     // payment also starts over with an empty order.

@@ -80,8 +80,9 @@ namespace TostOtomatv1.MailSystem
         private static String GetFileName()
         {
             DateTime now = DateTime.Now;
-            System.Threading.Interlocked.Increment(ref FileSuffix);
-            String filename = now.ToString("yyyyMMdd_HHmmss_") + FileSuffix.ToString() + ".json";
+            // The incremented value is taken from Increment itself, so two records written at once
+            // never get the same one.
+            String filename = now.ToString("yyyyMMdd_HHmmss_") + System.Threading.Interlocked.Increment(ref FileSuffix).ToString() + ".json";
             return System.IO.Path.Combine(Properties.Settings.Default.MailDir, filename);
         }
 

@@ -118,8 +118,9 @@ namespace TostOtomatv1.NV9USB
                     if (!Validator.DoPoll(ref poll_results))
                     {
                         Connected = false;
+                        // Leaves the loop, so the port is closed below.
                         if (worker.CancellationPending)
-                            return;
+                            break;
                         retry = 10;
                         while (retry-- > 0)
                         {
@@ -127,7 +128,7 @@ namespace TostOtomatv1.NV9USB
                             if (success)
                                 break;
                             if (worker.CancellationPending)
-                                return;
+                                break;
                             System.Threading.Thread.Sleep(3000);
                             continue;
                         }

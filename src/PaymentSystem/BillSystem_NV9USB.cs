@@ -153,8 +153,12 @@ namespace TostOtomatv1.PaymentSystem
                 if (Validator == null)
                     Validator = new CValidator();
 
+                // A failed connect can leave the port open, so it is closed here.
                 if (TryConnectToValidator() == false)
+                {
+                    DisconnectValidator();
                     return false;
+                }
 
                 jobCancel_cts = new CancellationTokenSource();
                 jobCancel_token = jobCancel_cts.Token;                

@@ -49,7 +49,16 @@ namespace TostOtomatv1.PaymentSystem
             
             // Can return null when the validator does not open. The payment then goes on with
             // coins only. If the setting selects MEI, this call throws instead of returning null.
-            BillSystemBase billSystem = ActivateBillSystem();
+            BillSystemBase billSystem;
+            try
+            {
+                billSystem = ActivateBillSystem();
+            }
+            catch (Exception)
+            {
+                DeActivateSystems(coinSystem, null);
+                throw;
+            }
             if( billSystem == null)
             {
                 paymentModel.Message = "Üzgünüz. Şu anda sadece madeni para kabul edebiliyoruz.";
@@ -277,8 +286,9 @@ namespace TostOtomatv1.PaymentSystem
             if (coinSystem == null)
             {
                 deactivate = true;
-                // Coin system not activated.
-                coinSystem = await ActivateCoinSystem(false);
+                // Coin system not activated. It is opened with coin acceptance off, so no coin is
+                // taken while change is paid.
+                coinSystem = await ActivateCoinSystem(true);
                 if (coinSystem == null)
                 {
                     Log.Info("CashSystem", "Making Refund", "Coin system couldn't activated.");

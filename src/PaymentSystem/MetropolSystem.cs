@@ -33,7 +33,8 @@ namespace TostOtomatv1.PaymentSystem
             // shows the "unavailable" message.
             if (CancelSource.IsCancellationRequested)
                 return GetPaymentResult.Canceled;
-            if (!response)
+            // A sale the service refused comes back with Success false.
+            if (!response || !metropolClient.qrSalePosResponse.Success)
             {
                 paymentModel.Message = "Metropol ödeme sistemi şu anda kullanılamıyor. Lütfen daha sonra tekrar deneyin ya da başka bir ödeme sistemi seçin.";
                 paymentModel.CurrentUIMode = UIModes.Message;

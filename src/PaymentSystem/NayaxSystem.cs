@@ -113,7 +113,8 @@ namespace TostOtomatv1.PaymentSystem
             paymentModel.CanCancel = false;
 
             // GetPayment runs on the UI context, so these awaits let the screen update while the
-            // blocking serial steps below hold the thread.
+            // short blocking serial steps below hold the thread. The two long waits run on a pool
+            // thread.
             await System.Threading.Tasks.Task.Delay(500);
             if (OpenComPort())
             {
@@ -138,8 +139,9 @@ namespace TostOtomatv1.PaymentSystem
                         paymentModel.CreditBusy = false;
                         paymentModel.CreditMessage = "Kredi kartı cihazı 'Kartı Okutun' dediğinde kartınızı takabilirsiniz.\n\n Çekilecek Tutar : " + amount.ToString("0.##") + " ₺";
                         paymentModel.StartTimer(60);
-                        // Blocks for up to 100 s, or until cancelled, while the card is presented.
-                        if (WaitBeginSession(100000))
+                        // Waits on a pool thread for up to 100 s, or until cancelled, while the card
+                        // is presented, so the cancel button and the timer still respond.
+                        if (await System.Threading.Tasks.Task.Run(() => WaitBeginSession(100000)))
                         {
                             stage = 4;
                             paymentModel.StopTimer();
@@ -151,7 +153,7 @@ namespace TostOtomatv1.PaymentSystem
                                 stage = 5;
                                 // 5 means approved and 6 means denied. -1 covers a timeout, a
                                 // reset from the reader, a vend cancel or a user cancel.
-                                switch(WaitVendingResult(60000))
+                                switch(await System.Threading.Tasks.Task.Run(() => WaitVendingResult(60000)))
                                 {
                                     case 5:
                                         {
@@ -364,7 +366,7 @@ namespace TostOtomatv1.PaymentSystem
             AddMessageToSend(commandToSend);
             // An acknowledgement is a function 0 message that carries the id of the command it
             // answers.
-            commandToSend = WaitNayaxMessage(0, 1000, commandToSend.id);
+            commandToSend = WaitNayaxMessage(0, 1000, commandToSend);
             if (commandToSend != null)
             {
                 Loging.Log.Info(TAG, "Reader enabled.");
@@ -415,7 +417,7 @@ namespace TostOtomatv1.PaymentSystem
             ushort price_int = (ushort)(price * (decimal)Math.Pow(10, decimal_place));
             NayaxMessage commandToSend = NayaxMessage.VendRequest(price_int, product_code);
             AddMessageToSend(commandToSend);
-            commandToSend = WaitNayaxMessage(0, 1000, commandToSend.id);
+            commandToSend = WaitNayaxMessage(0, 1000, commandToSend);
             
             if (commandToSend != null)
             {
@@ -553,7 +555,7 @@ namespace TostOtomatv1.PaymentSystem
             Loging.Log.Info(TAG, "Vend Success sending.");
             NayaxMessage commandToSend = NayaxMessage.VendSuccess(1);
             AddMessageToSend(commandToSend);
-            commandToSend = WaitNayaxMessage(0, 2000, commandToSend.id);
+            commandToSend = WaitNayaxMessage(0, 2000, commandToSend);
 
             if (commandToSend != null)
             {
@@ -610,11 +612,12 @@ namespace TostOtomatv1.PaymentSystem
             sending_messages.Add(message);
         }
         /// <summary>
-        /// Takes messages until one has function func and, when id is non-zero, that id. An id of 0
-        /// accepts any id. Non-matching messages are dropped. timeout limits each take and also the
-        /// whole wait, so it can end early with null.
+        /// Takes messages until one has function func and, when sent is given, the id of that sent
+        /// message. Without sent any id is accepted. The id is read as each message is compared, as
+        /// the worker assigns it only when it sends the message. Non-matching messages are dropped.
+        /// timeout limits each take and also the whole wait, so it can end early with null.
         /// </summary>
-        NayaxMessage WaitNayaxMessage(byte func, int timeout, byte id = 0)
+        NayaxMessage WaitNayaxMessage(byte func, int timeout, NayaxMessage sent = null)
         {
             NayaxMessage result = null;
             System.Diagnostics.Stopwatch watch = new System.Diagnostics.Stopwatch();
@@ -626,13 +629,13 @@ namespace TostOtomatv1.PaymentSystem
             {
                 if (result.func_code == func)
                 {
-                    if (id == 0)
+                    if (sent == null)
                     {
                         in_progress = true;
                     }
                     else
                     {
-                        in_progress = result.id == id;
+                        in_progress = result.id == sent.id;
                     }
                 }
                 if (watch.ElapsedMilliseconds >= timeout)
@@ -662,7 +665,8 @@ namespace TostOtomatv1.PaymentSystem
                     var readed = port.Read(cmd_buffer, cmd_buffer_pos, can_read);
                     cmd_buffer_pos += readed;
                     // The frame starts with a 2-byte length that counts the bytes after itself.
-                    if (cmd_buffer_pos > 2)
+                    // Every complete frame in the buffer is handled, as one read can hold several.
+                    while (cmd_buffer_pos > 2)
                     {
                         // Little-endian on Windows. For example, bytes 0x05 0x00 mean 5 more
                         // bytes, so the frame is complete at 7 buffered bytes.
@@ -695,9 +699,14 @@ namespace TostOtomatv1.PaymentSystem
                             {
                                 Loging.Log.Error(TAG, "RX", "Parser error", Loging.Log.HexDump(rec_bytes.ToArray()));
                             }
-                            // The buffer restarts at position 0 after every complete frame,
-                            // whether it parsed or not.
-                            cmd_buffer_pos = 0;
+                            // The bytes after every complete frame, parsed or not, move to the
+                            // start of the buffer.
+                            cmd_buffer_pos -= needed + 2;
+                            Array.Copy(cmd_buffer, needed + 2, cmd_buffer, 0, cmd_buffer_pos);
+                        }
+                        else
+                        {
+                            break;
                         }
                     }
                 }

@@ -395,7 +395,8 @@ namespace TostOtomatv1.PaymentSystem
 
         /// <summary>
         /// A frame starts with a 2-byte little-endian length that excludes itself. Bytes are
-        /// gathered until length + 2 have arrived, then parsed, and the buffer position is reset.
+        /// gathered until length + 2 have arrived, then parsed, and the bytes after the frame move
+        /// to the start of the buffer, so every frame of one read is parsed.
         /// </summary>
         private void Port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -403,36 +404,39 @@ namespace TostOtomatv1.PaymentSystem
             int readSize = port_in.BytesToRead;
 
             if (readSize <= 0) { return; }
-            // Reads are capped at 1024 bytes.
-            if (readSize > 1024) readSize = 1024;
+            // Reads are capped at the room left in the buffer.
+            if (readSize > cmd_buffer.Length - cmd_buffer_pos) readSize = cmd_buffer.Length - cmd_buffer_pos;
             int res = port_in.Read(cmd_buffer, cmd_buffer_pos, readSize);
 
             cmd_buffer_pos += res;
             // At least three bytes are needed before the length field and any payload byte are
             // present.
-            if (cmd_buffer_pos <= 2) { return; }
-            ushort dataSize = BitConverter.ToUInt16(cmd_buffer, 0);
-            if (cmd_buffer_pos < dataSize + 2) { return; }
-            var rawdata = new ArraySegment<byte>(cmd_buffer, 0, dataSize + 2);
-            NayaxMessage msg = NayaxMessage.ParsePacket(cmd_buffer);
-            if (msg != null)
+            while (cmd_buffer_pos > 2)
             {
-                if (msg.func_code == (byte)NayaxFN.MDB_TRANSACTION)
+                ushort dataSize = BitConverter.ToUInt16(cmd_buffer, 0);
+                if (cmd_buffer_pos < dataSize + 2) { return; }
+                var rawdata = new ArraySegment<byte>(cmd_buffer, 0, dataSize + 2);
+                NayaxMessage msg = NayaxMessage.ParsePacket(cmd_buffer);
+                if (msg != null)
                 {
-                    Log.Info("RX", "ID:" + msg.id, "MDB:" + msg.mdb_command, Log.HexDump(rawdata.ToArray()));
+                    if (msg.func_code == (byte)NayaxFN.MDB_TRANSACTION)
+                    {
+                        Log.Info("RX", "ID:" + msg.id, "MDB:" + msg.mdb_command, Log.HexDump(rawdata.ToArray()));
+                    }
+                    else
+                    {
+                        Log.Info("RX", "ID:" + msg.id, "FN:" + msg.func_code, Log.HexDump(rawdata.ToArray()));
+                    }
+                    received_messages.TryAdd(msg);
                 }
                 else
                 {
-                    Log.Info("RX", "ID:" + msg.id, "FN:" + msg.func_code, Log.HexDump(rawdata.ToArray()));
+                    Log.Error("RX", "Parser error", Log.HexDump(rawdata.ToArray()));
                 }
-                received_messages.TryAdd(msg);
+                // Done on both success and parse error, so one bad frame does not corrupt the next.
+                cmd_buffer_pos -= dataSize + 2;
+                Array.Copy(cmd_buffer, dataSize + 2, cmd_buffer, 0, cmd_buffer_pos);
             }
-            else
-            {
-                Log.Error("RX", "Parser error", Log.HexDump(rawdata.ToArray()));
-            }
-            // Reset on both success and parse error, so one bad frame does not corrupt the next.
-            cmd_buffer_pos = 0;
         }
 
         private void button1_Click(object sender, EventArgs e)

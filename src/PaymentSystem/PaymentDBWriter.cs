@@ -81,13 +81,15 @@ namespace TostOtomatv1.PaymentSystem
 
         /// <summary>
         /// Returns the new order id, or -1 on any error. The order row is saved first so its
-        /// generated Id can be set on each item.
+        /// generated Id can be set on each item; both are committed together, so an error leaves
+        /// no order row.
         /// </summary>
         public static int SaveOrder(int PaymentID, String OdemeTipi, decimal toplamTutar)
         {
             try
             {
                 using (tostdbEntities _context = new tostdbEntities())
+                using (var transaction = _context.Database.BeginTransaction())
                 {
                     Orders order = new Orders();
                     order.DeliveryStatus = "";
@@ -111,7 +113,7 @@ namespace TostOtomatv1.PaymentSystem
                         orderItem.JobID = jlv.JobID;
                         // Menu items take their price from MenuItems for that menu and product,
                         // and others from Products. First() throws when no menu row matches, which
-                        // ends in -1 after the order row is already saved.
+                        // ends in -1 with the order row rolled back.
                         if (jlv.MenuID > 0)
                         {
                             var _menuItem = _context.MenuItems.Where<MenuItems>(x => x.MenuId == orderItem.MenuID && x.ProductId == orderItem.ProductID).First();
@@ -126,6 +128,7 @@ namespace TostOtomatv1.PaymentSystem
                         _context.OrderItems.Add(orderItem);
                     }
                     _context.SaveChanges();
+                    transaction.Commit();
                     return order.Id;
                 }
             }

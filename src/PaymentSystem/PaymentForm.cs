@@ -125,7 +125,11 @@ namespace TostOtomatv1.PaymentSystem
                     break;
 
                 case "QrToken":
+                    // The QR bitmap it replaces is disposed, so each new token frees the last one;
+                    // the kept progress image stays.
+                    var oldQrImage = pctQrImage.Image;
                     pctQrImage.Image = GetQRImage(paymentModel.QrToken);
+                    if (oldQrImage != Progress_Bitmap) oldQrImage?.Dispose();
                     break;
 
                     

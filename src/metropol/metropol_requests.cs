@@ -94,6 +94,7 @@ namespace TostOtomatv1.metropol
                 Uri requestUri = new Uri(QrSalePos_Url);
 
                 qrSaleRequest = new QrSaleRequest();
+                qrSalePosResponse = null;
 
                 qrSaleRequest.AccessKey = AccessKey;
                 qrSaleRequest.ConsumerId = ConsumerId;
@@ -148,7 +149,7 @@ namespace TostOtomatv1.metropol
                 // non-ASCII characters in the user name or password into '?'.
                 _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.ASCII.GetBytes(UserName + ":" + Password)));
 
-                HttpResponseMessage response = await _client.PostAsync(requestUri, content);
+                HttpResponseMessage response = await _client.PostAsync(requestUri, content, token);
                 if (response.IsSuccessStatusCode)
                 {
                     String body = await response.Content.ReadAsStringAsync();
@@ -236,7 +237,7 @@ namespace TostOtomatv1.metropol
                 }
 
             }
-            catch (TaskCanceledException)
+            catch (TaskCanceledException) when (token.IsCancellationRequested)
             {
             }
             catch (Exception ex)
@@ -284,7 +285,7 @@ namespace TostOtomatv1.metropol
         public string MerchantId { get; set; }
     }
 
-    public class QrSalePosResponse : BaseRequest
+    public class QrSalePosResponse : BaseResponse
     {
         public string QrToken { get; set; }
 

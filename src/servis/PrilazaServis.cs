@@ -11,7 +11,7 @@ namespace TostOtomatv1.servis
     /// Holds busy and message state for binding and raises PropertyChanged only when IsBusy
     /// actually changes.
     /// </summary>
-    public class PrilazaServis
+    public class PrilazaServis : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

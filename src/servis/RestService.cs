@@ -76,9 +76,13 @@ namespace TostOtomatv1.servis
             _client.Timeout = System.TimeSpan.FromSeconds(4);
         }
 
+        /// <summary>
+        /// HttpClient refuses a Timeout change after its first request, so a new client takes the
+        /// timeout.
+        /// </summary>
         public void SetTimeout(int seconds)
         {
-            _client.Timeout = System.TimeSpan.FromSeconds(seconds);
+            _client = new HttpClient { Timeout = System.TimeSpan.FromSeconds(seconds) };
         }
 
         public async Task<RestCommObject> MakePostRequest(RestCommObject item)

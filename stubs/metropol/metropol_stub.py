@@ -47,7 +47,7 @@ class Handler(BaseHTTPRequestHandler):
                     'merchant': terminal['MerchantCode'], 'terminal': terminal['TerminalCode']}
             sales[ref] = tokens[sale['token']] = sale
         print('sale', ref, 'token', sale['token'], 'amount', sale['amount'], flush=True)
-        self.answer(200, {'QrToken': sale['token'], 'TransactionId': sale['id'], 'MerchantId': sale['merchant'],
+        self.answer(200, {'Success': True, 'QrToken': sale['token'], 'TransactionId': sale['id'], 'MerchantId': sale['merchant'],
                           'TerminalId': sale['terminal'], 'ConsumerId': req.get('ConsumerId'), 'TxId': str(sale['id'])})
 
     def inquiry(self, req):
