@@ -96,13 +96,16 @@ namespace TostOtomatv1.Tests
         }
 
         [Fact]
-        public async Task RefundBeyondTubesIsReportedIncomplete()
+        public async Task RefundBeyondTubesIsReportedIncompleteAndTakesNoCoin()
         {
             File.WriteAllText(Path.Combine(Dir, "tubes.txt"), "1 2\n");
             var model = UI.Run(() => new PaymentForm().GetPaymentModel());
             var refund = UI.Run(() => new CashSystem(model).MakeRefund(5m, null));
+            UI.WaitFor(() => model.CurrentUIMode == UIModes.RefundPage);
+            Append("coins.txt", "1");
             Assert.Same(refund, await Task.WhenAny(refund, Task.Delay(20000)));
             UI.Run(() => model.UIForm.Dispose());
+            Assert.Equal(0m, model.PayedCoin);
             Assert.Equal(5m, model.RefundAmount);
             Assert.Equal(2m, model.DispensedRefund);
             Assert.Contains("REFUND NOT COMPLETE", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "mails")).Single()));

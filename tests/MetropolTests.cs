@@ -104,23 +104,46 @@ namespace TostOtomatv1.Tests
         }
 
         [Fact]
-        public void ServiceNotRunningShowsTheUnavailableMessage()
+        public void ServiceNotRunningOrRefusingTheSaleShowsTheUnavailableMessage()
         {
-            SetUrls("http://127.0.0.1:" + Procs.FreePort());
+            string url = "http://127.0.0.1:" + Procs.FreePort();
+            SetUrls(url);
             using var run = new PaymentRun(12.5m);
-            run.Select(PaymentViewModel.PaymentTypes.Metropol);
-            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.Message);
-            Assert.StartsWith("Metropol ödeme sistemi şu anda kullanılamıyor.", run.Model.Message);
-            run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
+            using var refusing = new HttpListener();
+            refusing.Prefixes.Add(url + "/");
+            foreach (bool answers in new[] { false, true })
+            {
+                if (answers)
+                {
+                    // The service answers, and refuses the sale.
+                    refusing.Start();
+                    Task.Run(() =>
+                    {
+                        var c = refusing.GetContext();
+                        byte[] body = System.Text.Encoding.UTF8.GetBytes("{\"Success\":false,\"ErrorCode\":12,\"ErrorMessage\":\"Terminal tanımsız\"}");
+                        c.Response.OutputStream.Write(body, 0, body.Length);
+                        c.Response.Close();
+                    });
+                }
+                run.Select(PaymentViewModel.PaymentTypes.Metropol);
+                run.WaitFor(() => run.Model.CurrentUIMode == UIModes.Message);
+                Assert.StartsWith("Metropol ödeme sistemi şu anda kullanılamıyor.", run.Model.Message);
+                run.WaitFor(() => run.Model.CurrentUIMode == UIModes.SelectionPage);
+            }
         }
 
         [Fact]
-        public async Task InquiryNeedsASaleFirst()
+        public async Task InquiryNeedsTheLastSaleToHaveSucceeded()
         {
             StartStub("0.1");
             var client = new MetropolClient();
             Assert.False(await client.QrSalePosInquiry(CancellationToken.None));
             Assert.Null(client.qrSaleInquiryResponse);
+
+            Assert.True(await client.QrSalePos(12.5m, CancellationToken.None));
+            client.QrSalePos_Url = "http://127.0.0.1:" + Procs.FreePort() + "/QrSalePos";
+            Assert.False(await client.QrSalePos(12.5m, CancellationToken.None));
+            Assert.False(await client.QrSalePosInquiry(CancellationToken.None));
         }
     }
 }

@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using TostOtomatv1.PaymentSystem;
 using Xunit;
 
@@ -96,6 +101,44 @@ namespace TostOtomatv1.Tests
             Assert.Equal("454321", System.Text.Encoding.ASCII.GetString(data["data_card_bin"]));
             Assert.Equal("12 34", Loging.Log.HexDump(data["cc_last_4_digits"]));
             Assert.Equal(1UL, BitConverter.ToUInt64(data["transaction_id"], 0));
+        }
+
+        /// <summary>
+        /// The reader's bytes as the serial port's DataReceived hands them to the card payment and
+        /// to the reader test form (Mono's port never raises it, so the handler is called here as
+        /// the port would call it): a frame split over two reads, the rest of it coming with a
+        /// burst of frames larger than one read.
+        /// </summary>
+        [Fact]
+        public void FramesThatArriveTogetherAreEachQueued()
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic;
+            string dir = Path.Combine(Path.GetTempPath(), "nayax-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string programEnd = Path.Combine(dir, "program"), readerEnd = Path.Combine(dir, "reader");
+            byte[] frame = Packet(NayaxMessage.RESPONSE_MESSAGE, 0x00);
+            byte[] rest = frame.Skip(5).Concat(Enumerable.Repeat(frame, 100).SelectMany(f => f)).ToArray();
+            using (var procs = new Procs())
+            {
+                procs.Start("socat", $"pty,raw,echo=0,link={programEnd} pty,raw,echo=0,link={readerEnd}");
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(programEnd) && File.Exists(readerEnd), 5000), "no pty pair");
+                foreach (object handler in new object[] { new NayaxSystem(null), UI.Run(() => new NayaxTest()) })
+                using (var port = new SerialPort(programEnd))
+                using (var reader = new SerialPort(readerEnd))
+                {
+                    port.Open();
+                    reader.Open();
+                    MethodInfo dataReceived = handler.GetType().GetMethod("Port_DataReceived", any);
+                    foreach (byte[] bytes in new[] { frame.Take(5).ToArray(), rest })
+                    {
+                        reader.Write(bytes, 0, bytes.Length);
+                        Assert.True(SpinWait.SpinUntil(() => port.BytesToRead == bytes.Length, 5000), "bytes not arrived");
+                        while (port.BytesToRead > 0) dataReceived.Invoke(handler, new object[] { port, null });
+                    }
+                    Assert.Equal(101, ((BlockingCollection<NayaxMessage>)handler.GetType().GetField("received_messages", any).GetValue(handler)).Count);
+                    if (handler is Form form) UI.Run(() => form.Dispose());
+                }
+            }
         }
 
         [Fact]

@@ -88,6 +88,11 @@ namespace TostOtomatv1.Tests
 
             Click(f, "btnIticiIleri");
             UI.WaitFor(() => Text(f, "lblIticiGeride") == "0" && Text(f, "lblProgress") == "1000" && Text(f, "lblKomut") == "0");
+
+            // A click queued before a command starts comes during its wait and starts nothing.
+            UI.Post(() => { Click(f, "btnTostDusur2"); ((Button)f.Controls.Find("btnTostDusur1", true)[0]).PerformClick(); });
+            UI.WaitFor(() => Text(f, "lblBos1") == "BOS" && Text(f, "lblKomut") == "0");
+            Assert.Equal("DOLU", UI.Run(() => Text(f, "lblBos2")));
         }
 
         [Fact]

@@ -237,11 +237,14 @@ namespace TostOtomatv1.Tests
                 Action<int> taps = n => { Set(f, "Ayarlara_Gecis", 0); for (int i = 0; i < n; i++) Call(time, i % 2 == 0 ? "OnClick" : "OnDoubleClick", EventArgs.Empty); };
 
                 Assert.Empty(Answering(() => taps(3), x => x.Close()));
+                var shown = new List<Form>();
                 Assert.Equal(new[] { "frmInputBox", "frmSettings" }, Answering(() => taps(4), x =>
                 {
+                    shown.Add(x);
                     if (x is frmInputBox) { x.Controls["txtInput"].Text = Properties.Settings.Default.AyarlarPassword; Press(x, "btnOK"); }
                     if (x is frmSettings) Press(x, "btnClose");
                 }));
+                Assert.All(shown, x => Assert.True(x.IsDisposed));
                 Assert.Equal(new[] { "frmInputBox" }, Answering(() => taps(4), x =>
                 {
                     if (x is frmInputBox) { x.Controls["txtInput"].Text = "yanlış"; Press(x, "btnOK"); }

@@ -158,12 +158,12 @@ namespace TostOtomatv1.Tests
                 Assert.Equal(new[] { 12.5m, 40m, 10m }, prices);
             }
 
-            // A menu item with no MenuItems row fails the order after its row is saved.
+            // A menu item with no MenuItems row fails the order, and no row of it stays.
             TestDb.Sql("INSERT INTO JobList (ProductID, MenuID, KasetID, UnitID) VALUES (2, 2, 1, 1)");
             Assert.Equal(-1, PaymentDBWriter.SaveOrder(8, "Cash", 45));
             using (var db = new tostdbEntities())
             {
-                Assert.Equal(2, db.Orders.Count());
+                Assert.Equal(1, db.Orders.Count());
                 Assert.Equal(3, db.OrderItems.Count());
             }
         }

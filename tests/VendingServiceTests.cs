@@ -4,6 +4,7 @@ using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 using TostOtomatv1.rofoods;
+using TostOtomatv1.servis;
 using Xunit;
 
 namespace TostOtomatv1.Tests
@@ -35,6 +36,15 @@ namespace TostOtomatv1.Tests
                 using (var http = new HttpClient())
                     await http.GetStringAsync("http://127.0.0.1:" + port + "/pay?token=" + t.Token);
                 Assert.Equal(1, (await roFoods.CheckTransaction(new RofoodsApiParams { Token = t.Token }, 5)).Status);
+
+                // One RestService, its timeout set before each request.
+                var rest = new RestService();
+                for (int i = 0; i < 2; i++)
+                {
+                    rest.SetTimeout(5);
+                    var check = new RestCommObject { CommandObj = new WebApiCommand(WebApiCommand.APICMD_ROFOODS_CHECK_TRANSACTION, 0, "").ToString(), Object1 = "{\"Token\":\"" + t.Token + "\"}" };
+                    Assert.Contains("\"Status\":1", (await rest.MakePostRequest(check)).Object1);
+                }
             }
         }
 
