@@ -120,8 +120,7 @@ namespace TostOtomatv1.Tests
             byte[] rest = frame.Skip(5).Concat(Enumerable.Repeat(frame, 100).SelectMany(f => f)).ToArray();
             using (var procs = new Procs())
             {
-                procs.Start("socat", $"pty,raw,echo=0,link={programEnd} pty,raw,echo=0,link={readerEnd}");
-                Assert.True(SpinWait.SpinUntil(() => File.Exists(programEnd) && File.Exists(readerEnd), 5000), "no pty pair");
+                procs.PtyPair(programEnd, readerEnd);
                 foreach (object handler in new object[] { new NayaxSystem(null), UI.Run(() => new NayaxTest()) })
                 using (var port = new SerialPort(programEnd))
                 using (var reader = new SerialPort(readerEnd))

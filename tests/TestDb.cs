@@ -242,13 +242,19 @@ namespace TostOtomatv1.Tests
         public string Units(string dir, string simulated = null)
         {
             string programEnd = Path.Combine(dir, "units-program"), unitEnd = Path.Combine(dir, "units-unit");
-            Start("socat", $"pty,raw,echo=0,link={programEnd} pty,raw,echo=0,link={unitEnd}");
-            Assert.True(SpinWait.SpinUntil(() => File.Exists(programEnd) && File.Exists(unitEnd), 5000), "no pty pair");
+            PtyPair(programEnd, unitEnd);
             TestDb.Sql("UPDATE Settings SET UnitsPort = @p0", programEnd);
             clsStatics.serial_Worker = new serial_worker();
             units = true;
             if (simulated != null) Simulate(unitEnd, simulated);
             return unitEnd;
+        }
+
+        /// <summary>A socat pty pair linked at the two paths, once both exist.</summary>
+        public void PtyPair(string programEnd, string otherEnd)
+        {
+            Start("socat", $"pty,raw,echo=0,link={programEnd} pty,raw,echo=0,link={otherEnd}");
+            Assert.True(SpinWait.SpinUntil(() => File.Exists(programEnd) && File.Exists(otherEnd), 5000), "no pty pair");
         }
 
         public void Simulate(string unitEnd, string simulated) =>
