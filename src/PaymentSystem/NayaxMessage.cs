@@ -202,7 +202,7 @@ namespace TostOtomatv1.PaymentSystem
 
             
             var s1 = lst.ToArray();
-            var crc = BitConverter.GetBytes(Calc_CRC_CCITT(s1, 0, lst.Count - 2, 0));
+            var crc = BitConverter.GetBytes(Calc_CRC_CCITT(s1, 0, lst.Count - 2, SEED_CCITT));
             s1[s1.Length - 2] = crc[0];
             s1[s1.Length - 1] = crc[1];
 
@@ -233,7 +233,7 @@ namespace TostOtomatv1.PaymentSystem
             var body_len = msg.packet_len - 9;
 
             // Seed 0 and the same range as ToByteArray, so round-tripped packets match.
-            var crc = Calc_CRC_CCITT(buffer, 0, msg.packet_len, 0);
+            var crc = Calc_CRC_CCITT(buffer, 0, msg.packet_len, SEED_CCITT);
             msg.crc16 = BitConverter.ToUInt16(buffer, msg.packet_len);
             if (msg.crc16 != crc)
             {

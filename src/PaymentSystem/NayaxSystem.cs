@@ -155,7 +155,7 @@ namespace TostOtomatv1.PaymentSystem
                                 // reset from the reader, a vend cancel or a user cancel.
                                 switch(await System.Threading.Tasks.Task.Run(() => WaitVendingResult(60000)))
                                 {
-                                    case 5:
+                                    case NayaxMessage.MDB_VEND_APPROVED:
                                         {
                                             if (VendSuccess())
                                             {
@@ -175,7 +175,7 @@ namespace TostOtomatv1.PaymentSystem
                                             }
                                             break;
                                         }
-                                    case 6:
+                                    case NayaxMessage.MDB_VEND_DENIED:
                                         {
                                             stage = 7;
                                             break;
@@ -312,7 +312,7 @@ namespace TostOtomatv1.PaymentSystem
                 // The reader is expected to announce a reset (function 1) within 2 s of the port
                 // opening. Only then is firmware info sent and a configuration (function 6)
                 // awaited.
-                var msg = WaitNayaxMessage(1, 2000);
+                var msg = WaitNayaxMessage(NayaxMessage.RESET_MESSAGE, 2000);
                 if (msg != null)
                 {
                     Loging.Log.Info(TAG, "Reset OK.");          
@@ -322,7 +322,7 @@ namespace TostOtomatv1.PaymentSystem
                     SendNayaxMessage(commandToSend);
 
                     Loging.Log.Info(TAG, "Waiting config.");
-                    msg = WaitNayaxMessage(6, 1000);
+                    msg = WaitNayaxMessage(NayaxMessage.CONFIG_MESSAGE, 1000);
                     if (msg != null)
                     {
 
@@ -366,7 +366,7 @@ namespace TostOtomatv1.PaymentSystem
             AddMessageToSend(commandToSend);
             // An acknowledgement is a function 0 message that carries the id of the command it
             // answers.
-            commandToSend = WaitNayaxMessage(0, 1000, commandToSend);
+            commandToSend = WaitNayaxMessage(NayaxMessage.RESPONSE_MESSAGE, 1000, commandToSend);
             if (commandToSend != null)
             {
                 Loging.Log.Info(TAG, "Reader enabled.");
@@ -384,10 +384,10 @@ namespace TostOtomatv1.PaymentSystem
             {
                 // Only function 128 messages are looked at here. Any other message taken meanwhile
                 // is discarded. Timeout and cancel are checked about once a second.
-                var message = WaitNayaxMessage(128, 1000);
+                var message = WaitNayaxMessage(NayaxMessage.MDB_MESSAGE, 1000);
                 if (message != null)
                 {
-                    if (message.mdb_command == 3)
+                    if (message.mdb_command == NayaxMessage.MDB_BEGIN_SESSION)
                     {
                         // The reader expects an acknowledgement carrying the same id. It is queued
                         // for the worker to send.
@@ -417,7 +417,7 @@ namespace TostOtomatv1.PaymentSystem
             ushort price_int = (ushort)(price * (decimal)Math.Pow(10, decimal_place));
             NayaxMessage commandToSend = NayaxMessage.VendRequest(price_int, product_code);
             AddMessageToSend(commandToSend);
-            commandToSend = WaitNayaxMessage(0, 1000, commandToSend);
+            commandToSend = WaitNayaxMessage(NayaxMessage.RESPONSE_MESSAGE, 1000, commandToSend);
             
             if (commandToSend != null)
             {
@@ -442,13 +442,13 @@ namespace TostOtomatv1.PaymentSystem
                 {
                     switch (message.func_code)
                     {
-                        case 1:
+                        case NayaxMessage.RESET_MESSAGE:
                             {
                                 Loging.Log.Error(TAG, "Reset received");
                                 run = false;
                                 break;
                             }
-                        case 10:
+                        case NayaxMessage.TRANSFER_DATA:
                             {
                                 if (message.ResponseRequired)
                                 {
@@ -504,11 +504,11 @@ namespace TostOtomatv1.PaymentSystem
                                 }
                                 break;
                             }
-                        case 128:
+                        case NayaxMessage.MDB_MESSAGE:
                             {
                                 switch (message.mdb_command)
                                 {
-                                    case 5:
+                                    case NayaxMessage.MDB_VEND_APPROVED:
                                         {
                                             vend_amount = (decimal)message.vend_amount / (decimal)Math.Pow(10, decimal_place);
                                             result = message.mdb_command;
@@ -516,14 +516,14 @@ namespace TostOtomatv1.PaymentSystem
                                             Loging.Log.Info(TAG, "Vend approved","Amount:" + vend_amount.ToString());
                                             break;
                                         }
-                                    case 6:
+                                    case NayaxMessage.MDB_VEND_DENIED:
                                         {
                                             Loging.Log.Info(TAG, "Vend Denied");
                                             result = message.mdb_command;
                                             run = false;
                                             break;
                                         }
-                                    case 4:
+                                    case NayaxMessage.MDB_CANCEL_SESSION:
                                         {
                                             Loging.Log.Info(TAG, "Vend Canceled");
                                             // Result stays -1, so GetPayment treats this like a
@@ -555,7 +555,7 @@ namespace TostOtomatv1.PaymentSystem
             Loging.Log.Info(TAG, "Vend Success sending.");
             NayaxMessage commandToSend = NayaxMessage.VendSuccess(1);
             AddMessageToSend(commandToSend);
-            commandToSend = WaitNayaxMessage(0, 2000, commandToSend);
+            commandToSend = WaitNayaxMessage(NayaxMessage.RESPONSE_MESSAGE, 2000, commandToSend);
 
             if (commandToSend != null)
             {
@@ -572,7 +572,7 @@ namespace TostOtomatv1.PaymentSystem
                 // Function 0 messages are acknowledgements and keep the id they answer. Every
                 // other message gets the next sequence id, which wraps from 255 to 0 because
                 // msg_id is a byte.
-                if (message.func_code != 0)
+                if (message.func_code != NayaxMessage.RESPONSE_MESSAGE)
                 {
                     message.id = msg_id;
                     msg_id++;
@@ -591,7 +591,7 @@ namespace TostOtomatv1.PaymentSystem
                 // Write errors are only logged, and the caller then times out waiting for the
                 // acknowledgement.
                 port.Write(cmd, 0, cmd.Length);
-                if(message.func_code == 128)
+                if(message.func_code == NayaxMessage.MDB_MESSAGE)
                 {
                     Loging.Log.Info(TAG, "TX", "ID:" + message.id.ToString(), "MDB:" + message.mdb_command.ToString(), Loging.Log.HexDump(cmd));
                 }
@@ -622,20 +622,20 @@ namespace TostOtomatv1.PaymentSystem
             NayaxMessage result = null;
             System.Diagnostics.Stopwatch watch = new System.Diagnostics.Stopwatch();
             watch.Restart();
-            bool in_progress = false;
-            // The loop condition checks in_progress before TryTake, so once a match is found no
+            bool found = false;
+            // The loop condition checks found before TryTake, so once a match is found no
             // further message is consumed.
-            while (!in_progress && received_messages.TryTake(out result, timeout))
+            while (!found && received_messages.TryTake(out result, timeout))
             {
                 if (result.func_code == func)
                 {
                     if (sent == null)
                     {
-                        in_progress = true;
+                        found = true;
                     }
                     else
                     {
-                        in_progress = result.id == sent.id;
+                        found = result.id == sent.id;
                     }
                 }
                 if (watch.ElapsedMilliseconds >= timeout)
@@ -644,7 +644,7 @@ namespace TostOtomatv1.PaymentSystem
                 }
             }
             watch.Stop();
-            if (in_progress)
+            if (found)
                 return result;
 
             return null;
@@ -679,7 +679,7 @@ namespace TostOtomatv1.PaymentSystem
                             {
                                 if (DebugMode)
                                 {
-                                    if (message.func_code == 128)
+                                    if (message.func_code == NayaxMessage.MDB_MESSAGE)
                                     {
                                         Loging.Log.Info(TAG, "RX", "ID:"+message.id.ToString(), "MDB:" + message.mdb_command.ToString(), Loging.Log.HexDump(rec_bytes.ToArray()));
                                     }
