@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.Entity;
 using TostOtomatv1.controls;
+using TostOtomatv1.hw_layer;
 
 namespace TostOtomatv1
 {
@@ -50,7 +51,7 @@ namespace TostOtomatv1
                     ServingUnit unit = tostdb.ServingUnit.Find(unitid);
                     // Type 0 is drink and any other value is toast. Products are filtered on the
                     // same Type.
-                    gb.Text = unit.Type == 0 ? "Drink" : "Tost";
+                    gb.Text = unit.Type == (int)UrunTipi.Icecek ? "Drink" : "Tost";
                     gb.Visible = true;
 
                     //kasetleri al
@@ -64,7 +65,7 @@ namespace TostOtomatv1
                             ctrl_kaset ctg = (ctrl_kaset)gb.Controls[ctrlName];
                             ctg.Visible = true;
                             //products datasourceu ayarla
-                            var products = tostdb.Products.Cast<Products>().Where(_p => _p.Type == (int?)unit.Type)
+                            var products = tostdb.Products.Where(_p => _p.Type == unit.Type)
                                   .Select(_p => new
                                   {
                                       ValueMember = _p.Id,

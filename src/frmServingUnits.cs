@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Windows.Forms;
 using TostOtomatv1;
+using TostOtomatv1.hw_layer;
 
 namespace TostOtomatv1
 {
@@ -50,7 +51,7 @@ namespace TostOtomatv1
             if (this.servingUnitBindingSource.Position < 0) return;
             ServingUnit servingUnit = (ServingUnit)this.servingUnitBindingSource.Current;
 
-            if (servingUnit.Type == 1)
+            if (servingUnit.Type == (int)UrunTipi.Tost)
                 this.lblTip.Text = "Tost";
             else
                 this.lblTip.Text = "Drink";
