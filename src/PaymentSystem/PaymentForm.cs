@@ -263,12 +263,10 @@ namespace TostOtomatv1.PaymentSystem
 
                 // The QR code is rendered at 256x256, and the 200x200 picture box stretches it to
                 // fit.
-                EncodingOptions eo = new EncodingOptions { Height = 256, Width = 256 };
-                barcodeWriter.Options = eo;
-                barcodeWriter.Renderer = (IBarcodeRenderer<Bitmap>)Activator.CreateInstance(typeof(BitmapRenderer));
-                Image _bmp = barcodeWriter.Write(content);
+                barcodeWriter.Options = new EncodingOptions { Height = 256, Width = 256 };
+                barcodeWriter.Renderer = new BitmapRenderer();
 
-                return _bmp;
+                return barcodeWriter.Write(content);
             }
             catch (Exception ex)
             {
