@@ -15,22 +15,22 @@ namespace TostOtomatv1.Tests
     /// </summary>
     public class CashTests
     {
-        static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly string ProgramDir = AppDomain.CurrentDomain.BaseDirectory;
         readonly string dir;
 
         public CashTests()
         {
             dir = PaymentTests.OrderOneAyran(false);
             foreach (var f in new[] { "coins.txt", "notes.txt", "tubes.txt" })
-                File.Delete(Path.Combine(Dir, f));
+                File.Delete(Path.Combine(ProgramDir, f));
         }
 
-        static void Append(string file, string line) { File.AppendAllText(Path.Combine(Dir, file), line + "\n"); }
+        static void Append(string file, string line) { File.AppendAllText(Path.Combine(ProgramDir, file), line + "\n"); }
 
         /// <summary>Chooses cash on a form for 7.5 and waits for the cash page.</summary>
         static PaymentRun StartCash(string tubes)
         {
-            File.WriteAllText(Path.Combine(Dir, "tubes.txt"), tubes);
+            File.WriteAllText(Path.Combine(ProgramDir, "tubes.txt"), tubes);
             var run = new PaymentRun(7.5m);
             run.Select(PaymentViewModel.PaymentTypes.Cash);
             run.WaitFor(() => run.Model.CurrentUIMode == UIModes.CasePage);
@@ -98,7 +98,7 @@ namespace TostOtomatv1.Tests
         [Fact]
         public async Task RefundBeyondTubesIsReportedIncompleteAndTakesNoCoin()
         {
-            File.WriteAllText(Path.Combine(Dir, "tubes.txt"), "1 2\n");
+            File.WriteAllText(Path.Combine(ProgramDir, "tubes.txt"), "1 2\n");
             var model = UI.Run(() => new PaymentForm().GetPaymentModel());
             var refund = UI.Run(() => new CashSystem(model).MakeRefund(5m, null));
             UI.WaitFor(() => model.CurrentUIMode == UIModes.RefundPage);
